@@ -61,7 +61,7 @@ namespace BlockedProgressbar
         
         public int TotalValue
         {
-            get { return TotalValueSize; }
+            get { GetTotalValue(); return TotalValueSize; }
         }
 
         private void GetTotalValue()
@@ -149,7 +149,7 @@ namespace BlockedProgressbar
             // Reading Value also recolours every segment red once the total exceeds the maximum.
             get
             {
-               
+                GetTotalValue();
                 if(TotalValueSize > MaximumValue)
                 {
                     OverSizedPropety();

@@ -102,6 +102,7 @@ namespace FeaturedMoviesBlock.cs
      /// Setters accept any value unchecked; until set, strings and Thumbnail are null and indexes
      /// are 0.
      /// </summary>
+     [System.Serializable]
      public class Propertie
      {
 
