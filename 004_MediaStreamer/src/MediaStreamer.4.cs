@@ -11,7 +11,6 @@ using MovieBlock.cs;
 using MSEDencodeDecoder;
 using PlaylistItemContainer.cs;
 using WatiN.Core;
-using WatiN.Core.UtilityClasses;
 using Timer = System.Windows.Forms.Timer;
 using playlistmanifest;
 using DevComponents.DotNetBar;

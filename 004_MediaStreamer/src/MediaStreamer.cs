@@ -317,7 +317,7 @@ namespace MediaStreamer {
                     StreamingMedia.PropertieSettings.Info_Link = ViewingMedia.PropertieSettings.Episode_Link;
                     ViewingType = ViewingMedia.PropertieSettings.ContentType;
                     WriteEnbedMedia(null, null);
-                    mediaPlayer1.VideoMediaType(mediaPlayer1.TypeOfMedia.Enbed);
+                    mediaPlayer1.VideoMediaType(MediaPlayerControl.cs.MediaPlayer.TypeOfMedia.Enbed);
                     InfoSplashStreamingProgressSafeCall(50);
 
                     InfoSplashStreamSearchingSafeCall(false);

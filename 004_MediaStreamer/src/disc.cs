@@ -5,7 +5,6 @@ namespace MediaStreamer
     using DevComponents.DotNetBar;
     using WatiN.Core;
     using WatiN.Core.DialogHandlers;
-    using WatiN.Core.Native.Windows;
 
     /// <summary>
     /// Each callback takes exactly one value; any method with that single parameter type can be

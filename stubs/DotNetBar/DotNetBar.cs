@@ -110,7 +110,7 @@ namespace DevComponents.DotNetBar
         private readonly ToolStripItemCollection items;
         public SubItemsCollection(ToolStripItemCollection items) { this.items = items; }
         public int Count { get { return items.Count; } }
-        public ToolStripItem this[int index] { get { return items[index]; } }
+        public ToolStripItem this[string name] { get { return items[name]; } }
         public void Add(ToolStripItem item) { items.Add(item); }
         public bool Contains(string name) { return items.ContainsKey(name); }
         public void Remove(string name) { items.RemoveByKey(name); }

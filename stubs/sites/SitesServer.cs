@@ -228,17 +228,17 @@ namespace Sites
             return new Response(200, "application/atom+xml; charset=utf-8", feed.Append("</feed>").ToString());
         }
 
-        /// <summary>A placeholder thumbnail: a plain colour from the key, with the key written on it.</summary>
+        /// <summary>A placeholder thumbnail: a plain colour computed from the key.</summary>
         static Response Thumbnail(string key)
         {
             key = key.Replace(".png", "");
+            lock (NotFound)
             using (var image = new Bitmap(150, 193))
             using (Graphics g = Graphics.FromImage(image))
             using (var stream = new MemoryStream())
             {
                 int hash = key.Aggregate(17, (h, c) => h * 31 + c) & 0xFFFFFF;
                 g.Clear(Color.FromArgb(60 + (hash & 0x7F), 60 + ((hash >> 8) & 0x7F), 60 + ((hash >> 16) & 0x7F)));
-                g.DrawString(key, SystemFonts.DefaultFont, Brushes.White, 8, 8);
                 image.Save(stream, ImageFormat.Png);
                 return new Response(200, "image/png", stream.ToArray());
             }
