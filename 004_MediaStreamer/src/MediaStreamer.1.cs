@@ -72,7 +72,6 @@ namespace MediaStreamer
         public MessageBoxDialogMenu DialogBox = new MessageBoxDialogMenu();
         public MovieBlockcontainerPlaylist ViewingMedia = new MovieBlockcontainerPlaylist();
         public MovieBlockcontainerPlaylist StreamingMedia = new MovieBlockcontainerPlaylist();
-        private MovieBlockcontainerPlaylist MovieElement;
         public SiteTemplate ActiveTemplate, www_1channel = new SiteTemplate(), youtube = new SiteTemplate();
         public SortTags SortByTag = new SortTags();
         public List<PlayListProperties> Playlist = new List<PlayListProperties>();

@@ -457,7 +457,7 @@ namespace MediaStreamer
                 // tells the workers to stop.
                 if ((SectionLabel.Text == ContentType) & (PageNumber == ActiveTemplate.PageNumber))
                 {
-                    MovieElement = new MovieBlockcontainerPlaylist();
+                    var MovieElement = new MovieBlockcontainerPlaylist();
                     // RowIndex counts up to MovieElementsPerRow and then wraps to 0 while the
                     // column count advances. With MovieElementsPerRow = 4, positions run 1,2,3,4,
                     // then 0,1,... on the next line.
