@@ -1,6 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
 using MovieBlock.cs;
+using System.Collections.Generic;
+using System;
+using Sites;
 using Xunit;
 
 namespace Tests
@@ -25,9 +28,23 @@ namespace Tests
         MediaStreamer.MediaStreamer Start()
         {
             var form = app.OnUi(() => { var f = new MediaStreamer.MediaStreamer(); f.Show(); return f; });
-            try { app.WaitFor(() => form.WindowState == FormWindowState.Normal && Gallery(form).Length == 24 && form.Generas.Items.Count == 6 && form.ItemsFoundLabel.Text == "30 Items Found", "the setup", 40); } catch (System.TimeoutException) { throw new System.Exception(app.OnUi(() => form.WindowState + " " + Gallery(form).Length + " " + form.Generas.Items.Count + " [" + form.ItemsFoundLabel.Text + "] " + System.IO.Directory.Exists(App.Home) + " " + System.Net.WebRequest.DefaultWebProxy)); }
+            app.WaitFor(() => form.WindowState == FormWindowState.Normal && Gallery(form).Length == 24 && form.Generas.Items.Count == 6 && form.ItemsFoundLabel.Text == "30 Items Found", "the setup");
             return form;
         }
+
+        void Choose(ComboBox combo, string text)
+        {
+            app.OnUi(() => combo.SelectedItem = combo.Items.Cast<object>().First(i => i.ToString() == text));
+        }
+
+        /// <summary>Waits until the gallery holds exactly these titles and the count reads so.</summary>
+        void Expect(MediaStreamer.MediaStreamer form, IEnumerable<Title> titles, int found)
+        {
+            string[] expected = titles.Select(t => t.Name).OrderBy(t => t).ToArray();
+            app.WaitFor(() => Gallery(form).SequenceEqual(expected) && form.ItemsFoundLabel.Text == found + " Items Found", string.Join(", ", expected));
+        }
+
+        IEnumerable<Title> Of(string kind) { return app.Sites.Catalogue.Where(t => t.Kind == kind); }
 
         [Fact]
         public void StartFillsTheGalleryGenresAndCountAndBringsTheMainWindowUp()
@@ -39,6 +56,103 @@ namespace Tests
                 Assert.All(form.MovieElementContainer.Controls.OfType<MovieBlockcontainerPlaylist>(), b => Assert.NotNull(b.MoviePic.Image));
                 Assert.Equal(new[] { "All", "Action", "Comedy", "Drama", "Horror", "Romance" }, form.Generas.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.False(form.LoadScreen.Visible);
+            });
+        }
+    
+        [Fact]
+        public void SectionsListTvShowsWithTheirGenresMusicVideosAndMoviesAgain()
+        {
+            var form = Start();
+            Choose(form.Section, "TV Shows");
+            Expect(form, Of("tv"), 14);
+            app.WaitFor(() => form.Generas.Items.Count == 1 + Of("tv").SelectMany(t => t.Genres).Distinct().Count(), "the TV genres");
+            Choose(form.Section, "Music");
+            Expect(form, Of("video"), 12);
+            Choose(form.Section, "Movies");
+            Expect(form, Of("movie").Take(24), 30);
+        }
+
+        [Fact]
+        public void SearchListsMatchingMoviesTvShowsAndMusicVideos()
+        {
+            var form = Start();
+            app.OnUi(() => form.MovieSearchKeywords.Text = "Silent");
+            app.Call(form, "SearchMovies_Click_1", null, EventArgs.Empty);
+            Expect(form, Of("movie").Where(t => t.Name.Contains("Silent")), 4);
+            Choose(form.Section, "TV Shows");
+            Expect(form, Of("tv"), 14);
+            app.OnUi(() => form.MovieSearchKeywords.Text = "Iron");
+            app.Call(form, "SearchMovies_Click_1", null, EventArgs.Empty);
+            Expect(form, Of("tv").Where(t => t.Name.Contains("Iron")), 2);
+            Choose(form.Section, "Music");
+            Expect(form, Of("video"), 12);
+            app.OnUi(() => form.MovieSearchKeywords.Text = "Night");
+            app.Call(form, "SearchMovies_Click_1", null, EventArgs.Empty);
+            Expect(form, Of("video").Where(t => t.Name.Contains("Night")), Of("video").Count(t => t.Name.Contains("Night")));
+        }
+
+        [Fact]
+        public void GenreListsThatGenreOnlyAndAllListsEverythingAgain()
+        {
+            var form = Start();
+            Choose(form.Generas, "Horror");
+            Expect(form, Of("movie").Where(t => t.Genres.Contains("Horror")), Of("movie").Count(t => t.Genres.Contains("Horror")));
+            Choose(form.Generas, "All");
+            Expect(form, Of("movie").Take(24), 30);
+        }
+
+        [Fact]
+        public void SortReordersByReleaseRatingAndBackToDefault()
+        {
+            var form = Start();
+            Choose(form.SortBy, "Release Date");
+            Expect(form, Of("movie").OrderByDescending(t => t.Released).Take(24), 30);
+            Choose(form.SortBy, "Ratting");
+            Expect(form, Of("movie").OrderByDescending(t => t.Rating).Take(24), 30);
+            Choose(form.SortBy, "Default");
+            Expect(form, Of("movie").Take(24), 30);
+            Choose(form.Section, "Music");
+            Expect(form, Of("video"), 12);
+            Choose(form.SortBy, "Release Date");
+            Expect(form, Of("video"), 12);
+        }
+
+        [Fact]
+        public void AddressesKeepTheSortAndPageWithTheirSeparatorsAndAnEmptyCountReadsZero()
+        {
+            var form = Start();
+            var byRelease = Of("movie").OrderByDescending(t => t.Released).ToList();
+            Choose(form.SortBy, "Release Date");
+            Expect(form, byRelease.Take(24), 30);
+            Assert.Equal("http://www.1channel.ch/?sort=release", form.Activebrower.Url);
+            app.Call(form, "pageNavigator_NavigateNextPage", null, EventArgs.Empty);
+            Expect(form, byRelease.Skip(24), 30);
+            Assert.Equal("http://www.1channel.ch/?sort=release&page=2", form.Activebrower.Url);
+            Choose(form.Generas, "Drama");
+            var drama = byRelease.Where(t => t.Genres.Contains("Drama")).ToList();
+            Expect(form, drama, drama.Count);
+            Assert.Equal("http://www.1channel.ch/?genre=Drama&sort=release", form.Activebrower.Url);
+            app.OnUi(() => form.MovieSearchKeywords.Text = "Nothing Like This");
+            app.Call(form, "SearchMovies_Click_1", null, EventArgs.Empty);
+            app.WaitFor(() => form.Activebrower.Url.Contains("search_keywords=Nothing") && form.ItemsFoundLabel.Text == "0 Items" && Gallery(form).Length == 0, "an empty search");
+        }
+
+        [Fact]
+        public void PagesGoForwardBackAndRefreshAndWaitWhileAQueryRuns()
+        {
+            var form = Start();
+            app.Call(form, "pageNavigator_NavigateNextPage", null, EventArgs.Empty);
+            Expect(form, Of("movie").Skip(24), 30);
+            app.Call(form, "pageNavigator_NavigatePreviousPage", null, EventArgs.Empty);
+            Expect(form, Of("movie").Take(24), 30);
+            app.Call(form, "pageNavigator_NavigateToday", null, EventArgs.Empty);
+            Expect(form, Of("movie").Take(24), 30);
+            app.OnUi(() => typeof(MediaStreamer.MediaStreamer).GetField("ActiveSearching").SetValue(form, true));
+            app.Call(form, "pageNavigator_NavigateNextPage", null, EventArgs.Empty);
+            app.OnUi(() =>
+            {
+                Assert.Equal("Please wait for the current query to complete before querying for new data", form.DialogBox.Message.Text);
+                Assert.Equal(1, form.ActiveTemplate.PageNumber);
             });
         }
     }

@@ -13,6 +13,8 @@ namespace MediaStreamer
         public MediaInfo()
         {
             this.InitializeComponent();
+            // The episode list is shown from a worker thread: its handle is made on the UI thread.
+            foreach (Control Hidden in new Control[] { EpisodeList, EpisodeLabel }) { Hidden.Handle.ToString(); }
         }
 
         public void INSERTRESULTS(string RunTime, string ReleaseDate, string Discription, string Title, Image Thumbnail, string ContentType)

@@ -97,6 +97,10 @@ namespace MediaStreamer
         public MediaStreamer()
         {
             InitializeComponent();
+            // Under Mono, InvokeRequired follows the thread that created a control's handle, and a
+            // hidden control gets none until shown: the hidden ones that worker threads show get
+            // theirs here, on the UI thread, so their safe calls marshal as they should.
+            foreach (Control Hidden in new Control[] { resultProgressControl, DialogBox }) { Hidden.Handle.ToString(); }
             // The load screen is up before MediaStreamer_Load runs; setup goes on while it shows.
             LoadScreen.Show();
         }

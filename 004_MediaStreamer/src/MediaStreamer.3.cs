@@ -359,7 +359,8 @@ namespace MediaStreamer
 
                     url = SortByTag.BaseURLNOSORT;
 
-                    string _combinedUrl = "";
+                    // Without a sort parameter (Default) the browser goes back to that base address.
+                    string _combinedUrl = url;
 
                     if (_SortHTMLVar != "" & ViewingType != ContentClass.Music)
                     {
@@ -440,9 +441,10 @@ namespace MediaStreamer
 
                     else
                     {
-                        // Music paging asks the feed for 24 entries starting at PageNumber * 24,
-                        // so page 2 gives start-index=48. NavigatePage uses the same formula.
-                        int start = (ActiveTemplate.PageNumber) * 24;
+                        // Music paging asks the feed for 24 entries starting at entry
+                        // (PageNumber - 1) * 24 + 1, so page 2 gives start-index=25. NavigatePage
+                        // uses the same formula.
+                        int start = (ActiveTemplate.PageNumber - 1) * 24 + 1;
 
                         YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
@@ -704,7 +706,7 @@ namespace MediaStreamer
                         {
                             string SearchText = MovieSearchKeywords.Text.Replace(" ", "+");
 
-                            int start = (ActiveTemplate.PageNumber) * 24;
+                            int start = (ActiveTemplate.PageNumber - 1) * 24 + 1;
 
                             YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
