@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using MovieBlock.cs;
 using System.Collections.Generic;
 using System;
+using MediaStreamer;
 using Sites;
 using Xunit;
 
@@ -154,6 +155,92 @@ namespace Tests
                 Assert.Equal("Please wait for the current query to complete before querying for new data", form.DialogBox.Message.Text);
                 Assert.Equal(1, form.ActiveTemplate.PageNumber);
             });
+        }
+    
+        MediaInfo Open(MediaStreamer.MediaStreamer form, string title)
+        {
+            var block = app.OnUi(() => form.MovieElementContainer.Controls.OfType<MovieBlockcontainerPlaylist>().First(b => b.MovieTitle.Text.Trim() == title));
+            app.Call(form, "MovieElement_Click", block.MoviePic, EventArgs.Empty);
+            return app.OnUi(() => form.InfoSplash);
+        }
+
+        string Playing(MediaStreamer.MediaStreamer form)
+        {
+            return form.mediaPlayer1.PlayerBrowser.Url != null && form.mediaPlayer1.PlayerBrowser.Url.LocalPath == form.mediaPlayer1.EnbedPage ? System.IO.File.ReadAllText(form.mediaPlayer1.EnbedPage) : "";
+        }
+
+        [Fact]
+        public void DetailsPopupShowsTheTitlePageAndATvShowsEpisodes()
+        {
+            var form = Start();
+            Title movie = Of("movie").First();
+            MediaInfo info = Open(form, movie.Name);
+            app.WaitFor(() => info.Discription.Text == movie.Description, "the description");
+            app.OnUi(() =>
+            {
+                Assert.Equal(movie.Name, info.MediaTitle.Text.Trim());
+                Assert.NotNull(info.Thumbnail.Image);
+                Assert.Equal("Run Time: " + movie.Runtime, info.RunTime.Text);
+                Assert.Equal("Release Date: " + movie.Released.ToString("MMMM d, yyyy", System.Globalization.CultureInfo.InvariantCulture), info.ReleaseDate.Text);
+                Assert.False(info.EpisodeList.Visible);
+            });
+            Open(form, Of("movie").ElementAt(1).Name);
+            app.WaitFor(() => info.IsDisposed && form.InfoSplash != null && form.InfoSplash.Visible, "one popup, the new one");
+
+            Choose(form.Section, "TV Shows");
+            Expect(form, Of("tv"), 14);
+            Title show = Of("tv").First();
+            info = Open(form, show.Name);
+            app.WaitFor(() => info.EpisodeList.Visible && info.EpisodeList.Items.Count == show.Count, "the episodes");
+            app.OnUi(() => info.EpisodeList.SelectedIndex = 1);
+            app.OnUi(() =>
+            {
+                Assert.Equal("Episode 2", form.ViewingMedia.PropertieSettings.Episode);
+                Assert.Equal("http://www.1channel.ch" + show.Page + "/season-1-episode-2", form.ViewingMedia.PropertieSettings.Episode_Link);
+            });
+        }
+
+        [Fact]
+        public void WatchNowPlaysTheFirstStreamAndRefreshTriesTheNextUntilNoneIsLeft()
+        {
+            var form = Start();
+            Title movie = Of("movie").First(t => t.Count == 2);
+            MediaInfo info = Open(form, movie.Name);
+            app.WaitFor(() => info.Discription.Text == movie.Description, "the description");
+            app.OnUi(() => info.WatchNow.PerformClick());
+            app.WaitFor(() => Playing(form).Contains("http://www.vidhost-one.example/embed/" + movie.Id + "-1"), "the first stream");
+            app.Call(form, "RefreshStream_Click", null, EventArgs.Empty);
+            app.WaitFor(() => Playing(form).Contains("http://www.vidhost-two.example/embed/" + movie.Id + "-2"), "the second stream");
+            app.Call(form, "RefreshStream_Click", null, EventArgs.Empty);
+            app.WaitFor(() => form.DialogBox.Message.Text == "There Are Currently No Streams Avalible At This Time For This Title" && form.IndexCount == 0, "the end of the links");
+        }
+
+        [Fact]
+        public void WatchingNeedsStreamsAndAnEpisodeAndPlaysAVideosEmbedAtOnce()
+        {
+            var form = Start();
+            Title none = Of("movie").First(t => t.Count == 0);
+            MediaInfo info = Open(form, none.Name);
+            app.WaitFor(() => info.Discription.Text == none.Description, "the description");
+            app.OnUi(() => info.WatchNow.PerformClick());
+            app.WaitFor(() => form.DialogBox.Message.Text == "There Are Currently No Streams Avalible At This Time For This Title", "no streams");
+
+            Choose(form.Section, "TV Shows");
+            Expect(form, Of("tv"), 14);
+            Title show = Of("tv").First();
+            info = Open(form, show.Name);
+            app.WaitFor(() => info.EpisodeList.Items.Count == show.Count, "the episodes");
+            app.OnUi(() => info.WatchNow.PerformClick());
+            app.OnUi(() => Assert.Equal("Please select a episode in order to watch this title", form.DialogBox.Message.Text));
+            app.OnUi(() => { info.EpisodeList.SelectedIndex = 0; info.WatchNow.PerformClick(); });
+            app.WaitFor(() => Playing(form).Contains("/embed/" + show.Id + "-e1-1"), "the episode's stream");
+
+            Choose(form.Section, "Music");
+            Expect(form, Of("video"), 12);
+            Title video = Of("video").First();
+            info = Open(form, video.Name);
+            app.OnUi(() => info.WatchNow.PerformClick());
+            app.WaitFor(() => Playing(form).Contains("http://www.youtube.com/embed/" + video.Id + "\""), "the video's embed");
         }
     }
 }

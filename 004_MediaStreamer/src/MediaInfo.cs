@@ -32,7 +32,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.EpisodeList.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetEpisodeItem d = new SetEpisodeItem(EPISODEITEMSAFECALL);
                     this.Invoke(d, new object[] { Episode });
@@ -51,7 +51,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.EpisodeList.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetEpisodeVisalbe d = new SetEpisodeVisalbe(EPISODEVISABLESAFECALL);
                     this.Invoke(d, new object[] { Visalbe });
@@ -71,7 +71,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.RunTime.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetDATARUNTIME d = new SetDATARUNTIME(DATARUNTIMESAFECALL);
                     this.Invoke(d, new object[] { Runtime });
@@ -90,7 +90,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.ReleaseDate.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetDATARELEASEDATE d = new SetDATARELEASEDATE(DATARELEASEDATESAFECALL);
                     this.Invoke(d, new object[] { Releasedate });
@@ -109,7 +109,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.Discription.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetDATADISCRIPTION d = new SetDATADISCRIPTION(DATADISCRIPTIONSAFECALL);
                     this.Invoke(d, new object[] { discription });
@@ -128,7 +128,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.MediaTitle.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetDATATITLE d = new SetDATATITLE(DATATITLESAFECALL);
                     this.Invoke(d, new object[] { title });
@@ -148,7 +148,7 @@ namespace MediaStreamer
         {
             try
             {
-                if (this.Thumbnail.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     SetDATATHUMBNAIL d = new SetDATATHUMBNAIL(DATATHUMBNAILSAFECALL);
                     this.Invoke(d, new object[] { thumbnail });

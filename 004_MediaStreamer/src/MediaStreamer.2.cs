@@ -442,6 +442,8 @@ namespace MediaStreamer
                                                                 string EnbedCode, string Discription,
                                                                 Entry YouTubeVideo, string ContentType, int PageNumber)
         {
+            // One worker places a block at a time, since each block is named by the count before it.
+            lock (MovieElementContainer)
             try
             {
                 if (ViewingType == ContentClass.Music)

@@ -50,8 +50,8 @@ namespace MediaStreamer
             // Clears a click left over from an earlier showing.
             this.Xclicked = false;
             // Modeless: this returns before the user clicks, so read Xclicked to learn of the
-            // click.
-            this.Show();
+            // click. Shown on the dialog's own thread, as the message is.
+            this.Invoke(new MethodInvoker(this.Show));
             return true;
         }
     }

@@ -20,9 +20,12 @@ namespace Mono.WebKit
         private string url = "about:blank", title = "";
         private int loads;
 
+        /// <summary>The control creates its engine on the UI thread, whose context raises the events.</summary>
+        public WebBrowser() { ui = SynchronizationContext.Current; }
+
         public bool Load(IntPtr handle, int width, int height)
         {
-            ui = SynchronizationContext.Current;
+            ui = SynchronizationContext.Current ?? ui;
             return true;
         }
 
