@@ -17,7 +17,7 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser, INavigation
     {
         private SynchronizationContext ui;
-        private string url = "about:blank", title = "";
+        private string url = "about:blank", title = "", requested = "about:blank";
         private int loads;
 
         /// <summary>The control creates its engine on the UI thread, whose context raises the events.</summary>
@@ -55,6 +55,7 @@ namespace Mono.WebKit
         public void Go(string address)
         {
             int load = Interlocked.Increment(ref loads);
+            requested = address;
             Raise(() => LoadStarted?.Invoke(this, new LoadStartedEventArgs(address, "")));
             ThreadPool.QueueUserWorkItem(state =>
             {
@@ -91,7 +92,8 @@ namespace Mono.WebKit
         }
 
         public void Go(string address, LoadFlags flags) { Go(address); }
-        public void Reload() { Go(url); }
+        /// <summary>Loads the address last asked for again, so a load under way is not lost.</summary>
+        public void Reload() { Go(requested); }
         public void Reload(ReloadOption option) { Reload(); }
 
         /// <summary>Abandons the load under way: its events are not raised.</summary>
