@@ -3,6 +3,7 @@
 // Go(url) fetches the address (http through http_proxy, or a file:// page), follows redirects
 // and raises LoadStarted, LoadCommited and LoadFinished on the UI thread, so that the control
 // raises Navigated and DocumentCompleted and reads the final address back. Nothing is drawn.
+// The events are raised on the thread of the control whose window Load is given.
 using System;
 using System.IO;
 using System.Net;
@@ -17,6 +18,7 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser, INavigation
     {
         private SynchronizationContext ui;
+        private System.Windows.Forms.Control owner;
         private string url = "about:blank", title = "", requested = "about:blank";
         private int loads;
 
@@ -26,6 +28,7 @@ namespace Mono.WebKit
         public bool Load(IntPtr handle, int width, int height)
         {
             ui = SynchronizationContext.Current ?? ui;
+            owner = System.Windows.Forms.Control.FromHandle(handle);
             return true;
         }
 
@@ -54,6 +57,9 @@ namespace Mono.WebKit
 
         public void Go(string address)
         {
+            // The blank page the control starts on has nothing to load: it does not stop a load
+            // under way.
+            if (address == "about:blank") return;
             int load = Interlocked.Increment(ref loads);
             requested = address;
             Raise(() => LoadStarted?.Invoke(this, new LoadStartedEventArgs(address, "")));
@@ -88,7 +94,9 @@ namespace Mono.WebKit
 
         private void Raise(Action action)
         {
-            if (ui != null) ui.Post(state => action(), null); else action();
+            if (owner != null && owner.IsHandleCreated) owner.BeginInvoke(action);
+            else if (ui != null) ui.Post(state => action(), null);
+            else action();
         }
 
         public void Go(string address, LoadFlags flags) { Go(address); }
