@@ -243,5 +243,40 @@ namespace Tests
             app.OnUi(() => info.WatchNow.PerformClick());
             app.WaitFor(() => Playing(form).Contains("http://www.youtube.com/embed/" + video.Id + "\""), "the video's embed");
         }
+    
+        [Fact]
+        public void PlaylistsAreCreatedCheckedFilledAndComeBackAfterARestart()
+        {
+            var form = Start();
+            app.OnUi(() => form.PlayListName.Text = "");
+            app.Call(form, "CreatePlayList_Click", null, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("Please enter a name for this playlist", form.DialogBox.Message.Text));
+            app.OnUi(() => form.PlayListName.Text = "Favourites");
+            app.Call(form, "CreatePlayList_Click", null, EventArgs.Empty);
+            app.Call(form, "CreatePlayList_Click", null, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("A playlist by that name already exist", form.DialogBox.Message.Text));
+
+            Title movie = Of("movie").First();
+            MediaInfo info = Open(form, movie.Name);
+            app.WaitFor(() => info.Discription.Text == movie.Description, "the description");
+            var add = app.OnUi(() => info.PlayListAddMeViewingMedia.DropDownItems[0]);
+            app.Call(form, "PlaylistSelection_Click", add, EventArgs.Empty);
+            app.OnUi(() => Assert.EndsWith("Has been added to playlist Favourites", form.DialogBox.Message.Text));
+            app.Call(form, "PlaylistSelection_Click", add, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("Title already exist", form.DialogBox.Message.Text));
+            var card = app.OnUi(() => form.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>().Single().PlayListItemTabsContainer.Tabs[0].AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single());
+            app.Call(form, "RemovePlayListItem_Click", card.ContainerControlRemovePlayListItem, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("To remove all items from a playlist please use remove playlist button instead", form.DialogBox.Message.Text));
+
+            var again = Start();
+            app.OnUi(() =>
+            {
+                var playlist = again.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>().Single();
+                Assert.Equal("Favourites", playlist.PlayListTitle.TitleText);
+                var restored = playlist.PlayListItemTabsContainer.Tabs[0].AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single();
+                Assert.Equal(movie.Name, restored.MovieProperties.Title.Trim());
+                Assert.Equal(1, again.ManifestPlaylist.GetManifestValue);
+            });
+        }
     }
 }

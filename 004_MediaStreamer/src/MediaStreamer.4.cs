@@ -755,7 +755,7 @@ namespace MediaStreamer
                     // their tab panels. That is the only link between an entry and its tab.
                     foreach (TabControlPanel y in x.PlayListItemTabsContainer.Controls.OfType<TabControlPanel>())
                     {
-                        Panel playItem = y.Controls.OfType<Panel>().FirstOrDefault();                       
+                        Control playItem = y.Controls.OfType<ContainerControls>().FirstOrDefault();                       
                         ContainerControls mainItem = null; 
                         if (playItem != null)
                         {
