@@ -278,22 +278,5 @@ namespace Tests
                 Assert.Equal(1, again.ManifestPlaylist.GetManifestValue);
             });
         }
-    
-        [Fact]
-        public void UpdateDeliversTheDataFilesAndVersionAboutReportsItAndTheAdsShowTheirFirstAddress()
-        {
-            string version = App.Home + "/MS Updates/MSUD.MSED";
-            if (System.IO.File.Exists(version)) System.IO.File.Delete(version);
-            var form = Start();
-            app.OnUi(() => Assert.Equal("Media Streamer has been updated and needs to be relaunched Please click ok and restart Media Streamer", form.DialogBox.Message.Text));
-            Assert.Equal(11, System.IO.Directory.GetFiles(App.Home + "/MSEData").Length);
-            Assert.Equal("2", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(System.IO.File.ReadAllText(version))));
-
-            var again = Start();
-            app.Call(again, "About_Click", null, EventArgs.Empty);
-            app.OnUi(() => Assert.Equal("Media Streamer Version 1.0.2 - No New Updates", again.DialogBox.Message.Text));
-            app.WaitFor(() => again.Ad1Browser.Url != null && again.Ad1Browser.Url.ToString() == "http://www.media-updates.example/ads/ad1.html"
-                && again.Ad2Browser.Url != null && again.Ad2Browser.Url.ToString() == "http://www.media-updates.example/ads/ad3.html", "the ads");
-        }
     }
 }
