@@ -25,7 +25,6 @@ namespace Tests
         {
             if (Directory.Exists(Home)) Directory.Delete(Home, true);
             ThreadPool.SetMinThreads(32, 32);
-            AppDomain.CurrentDomain.UnhandledException += (s, e) => File.AppendAllText("/tmp/unhandled.txt", e.ExceptionObject + "\n");
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) => e.Name.StartsWith("mono-webkit") ? typeof(Mono.WebKit.WebBrowser).Assembly : null;
             Sites = new SitesServer(Path.Combine(Path.GetDirectoryName(new Uri(typeof(App).Assembly.CodeBase).LocalPath), "catalogue.txt"), 2);
             Sites.Start(0);
