@@ -109,7 +109,6 @@ namespace DevComponents.DotNetBar
     {
         private readonly ToolStripItemCollection items;
         public SubItemsCollection(ToolStripItemCollection items) { this.items = items; }
-        public int Count { get { return items.Count; } }
         public ToolStripItem this[string name] { get { return items[name]; } }
         public void Add(ToolStripItem item) { items.Add(item); }
         public bool Contains(string name) { return items.ContainsKey(name); }
@@ -136,9 +135,6 @@ namespace DevComponents.DotNetBar
 
     public class TabStripTabChangedEventArgs : EventArgs
     {
-        public TabStripTabChangedEventArgs(TabItem oldTab, TabItem newTab) { OldTab = oldTab; NewTab = newTab; }
-        public TabItem OldTab { get; }
-        public TabItem NewTab { get; }
     }
 
     public class TabStrip : FlowLayoutPanel
@@ -150,7 +146,6 @@ namespace DevComponents.DotNetBar
     {
         internal readonly Button Header = new Button { AutoSize = true };
         public string Text { get { return Header.Text; } set { Header.Text = value; } }
-        public string Name { get; set; }
         public object Tag { get; set; }
         public TabControlPanel AttachedControl { get; set; }
     }
@@ -188,10 +183,9 @@ namespace DevComponents.DotNetBar
             set
             {
                 if (selected == value) return;
-                TabItem old = selected;
                 selected = value;
                 foreach (TabItem tab in Tabs) tab.AttachedControl.Visible = tab == value;
-                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, value));
+                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs());
             }
         }
 
@@ -236,7 +230,6 @@ namespace DevComponents.Editors
     public class ComboItem
     {
         public string Text { get; set; }
-        public string Name { get; set; }
         public override string ToString() { return Text; }
     }
 }

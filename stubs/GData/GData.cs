@@ -57,8 +57,7 @@ namespace Google.GData.YouTube
     {
         public enum SafeSearchValues { None, Moderate, Strict }
 
-        public YouTubeQuery(string baseUri) { Uri = baseUri; }
-        public string Uri { get; }
+        public YouTubeQuery(string baseUri) { }
         public string Query { get; set; }
         public SafeSearchValues SafeSearch { get; set; }
         public int NumberToRetrieve { get; set; }
@@ -69,17 +68,14 @@ namespace Google.YouTube
 {
     public class YouTubeRequestSettings
     {
-        public YouTubeRequestSettings(string applicationName, string developerKey) { ApplicationName = applicationName; DeveloperKey = developerKey; }
-        public string ApplicationName { get; }
-        public string DeveloperKey { get; }
+        public YouTubeRequestSettings(string applicationName, string developerKey) { }
     }
 
     public class YouTubeRequest
     {
         private static readonly XNamespace Atom = "http://www.w3.org/2005/Atom";
 
-        public YouTubeRequest(YouTubeRequestSettings settings) { Settings = settings; }
-        public YouTubeRequestSettings Settings { get; }
+        public YouTubeRequest(YouTubeRequestSettings settings) { }
 
         /// <summary>Fetches and parses the feed at that address.</summary>
         public Feed<T> Get<T>(Uri uri) where T : Entry, new()

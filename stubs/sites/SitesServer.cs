@@ -110,6 +110,9 @@ namespace Sites
 
         static readonly Response NotFound = new Response(404, "text/plain", "Not found");
 
+        /// <summary>libgdiplus draws on one thread at a time.</summary>
+        static readonly object Drawing = new object();
+
         public Response Answer(Uri url)
         {
             NameValueCollection query = Query(url.Query);
@@ -232,7 +235,7 @@ namespace Sites
         static Response Thumbnail(string key)
         {
             key = key.Replace(".png", "");
-            lock (NotFound)
+            lock (Drawing)
             using (var image = new Bitmap(150, 193))
             using (Graphics g = Graphics.FromImage(image))
             using (var stream = new MemoryStream())
