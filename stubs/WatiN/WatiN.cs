@@ -246,9 +246,17 @@ namespace WatiN.Core
 
         public string Text { get { return Root == null ? "" : Regex.Replace(HtmlEntity.DeEntitize(Root.InnerText), @"\s+", " ").Trim(); } }
 
+        /// <summary>An address whose host can't be read lands, as in IE, on its DNS error page.</summary>
         public void GoTo(string address)
         {
-            var request = (HttpWebRequest)WebRequest.Create(address);
+            Uri target;
+            if (!Uri.TryCreate(address, UriKind.Absolute, out target))
+            {
+                url = "res://ieframe.dll/dnserror.htm";
+                document = new HtmlDocument();
+                return;
+            }
+            var request = (HttpWebRequest)WebRequest.Create(target);
             request.Timeout = Settings.WaitForCompleteTimeOut * 1000;
             using (var response = (HttpWebResponse)request.GetResponse())
             using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
