@@ -176,7 +176,7 @@ namespace Tests
             var form = Start();
             Title movie = Of("movie").First();
             MediaInfo info = Open(form, movie.Name);
-            app.WaitFor(() => info.Discription.Text == movie.Description, "the description");
+            app.WaitFor(() => info.Discription.Text == movie.Description && info.Thumbnail.Image != null, "the details");
             app.OnUi(() =>
             {
                 Assert.Equal(movie.Name, info.MediaTitle.Text.Trim());
@@ -207,7 +207,7 @@ namespace Tests
             var form = Start();
             Title movie = Of("movie").First(t => t.Count == 2);
             MediaInfo info = Open(form, movie.Name);
-            app.WaitFor(() => info.Discription.Text == movie.Description, "the description");
+            app.WaitFor(() => info.Discription.Text == movie.Description && info.Thumbnail.Image != null, "the details");
             app.OnUi(() => info.WatchNow.PerformClick());
             app.WaitFor(() => Playing(form).Contains("http://www.vidhost-one.example/embed/" + movie.Id + "-1"), "the first stream");
             app.Call(form, "RefreshStream_Click", null, EventArgs.Empty);

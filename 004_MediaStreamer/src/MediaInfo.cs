@@ -13,8 +13,9 @@ namespace MediaStreamer
         public MediaInfo()
         {
             this.InitializeComponent();
-            // The episode list is shown from a worker thread: its handle is made on the UI thread.
-            foreach (Control Hidden in new Control[] { EpisodeList, EpisodeLabel }) { Hidden.Handle.ToString(); }
+            // Workers fill the popup before it is shown: its handle, made here on the UI thread,
+            // lets their safe calls marshal to that thread.
+            this.Handle.ToString();
         }
 
         public void INSERTRESULTS(string RunTime, string ReleaseDate, string Discription, string Title, Image Thumbnail, string ContentType)
