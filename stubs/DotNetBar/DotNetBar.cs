@@ -69,6 +69,8 @@ namespace DevComponents.DotNetBar
 
     public class ButtonX : Button
     {
+        // Mono paints a button over a transparent parent black, so buttons keep their own colour.
+        public ButtonX() { BackColor = SystemColors.Control; }
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
     }
@@ -77,7 +79,8 @@ namespace DevComponents.DotNetBar
     public class ExpandablePanel : Panel
     {
         private readonly Label title = new Label { Dock = DockStyle.Top, Height = 26, TextAlign = ContentAlignment.MiddleCenter, BackColor = SystemColors.ActiveCaption };
-        public ExpandablePanel() { Controls.Add(title); }
+        // The title stays last in z-order, so it docks first and the contents lay out below it.
+        public ExpandablePanel() { Controls.Add(title); ControlAdded += (s, e) => title.SendToBack(); }
         public string TitleText { get { return title.Text; } set { title.Text = value; } }
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
@@ -144,7 +147,7 @@ namespace DevComponents.DotNetBar
 
     public class TabItem
     {
-        internal readonly Button Header = new Button { AutoSize = true };
+        internal readonly Button Header = new Button { AutoSize = true, BackColor = SystemColors.Control };
         public string Text { get { return Header.Text; } set { Header.Text = value; } }
         public object Tag { get; set; }
         public TabControlPanel AttachedControl { get; set; }
