@@ -245,7 +245,7 @@ namespace Tests
         }
     
         [Fact]
-        public void PlaylistsAreCreatedCheckedFilledAndComeBackAfterARestart()
+        public void PlaylistsAreCreatedFilledRenamedWatchedEmptiedAndComeBackAfterARestart()
         {
             var form = Start();
             app.OnUi(() => form.PlayListName.Text = "");
@@ -277,6 +277,30 @@ namespace Tests
                 Assert.Equal(movie.Name, restored.MovieProperties.Title.Trim());
                 Assert.Equal(1, again.ManifestPlaylist.GetManifestValue);
             });
+
+            Title second = Of("movie").First(t => t.Count == 2 && t != movie);
+            info = Open(again, second.Name);
+            app.WaitFor(() => info.Discription.Text == second.Description, "the description");
+            app.Call(again, "PlaylistSelection_Click", app.OnUi(() => info.PlayListAddMeViewingMedia.DropDownItems[0]), EventArgs.Empty);
+            var playlistControl = app.OnUi(() => again.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>().Single());
+            app.OnUi(() => again.PlayListName.Text = "Favourites");
+            app.Call(again, "RenamePlaylist", playlistControl.RenamePlaylist, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("A playlist by that name already exist", again.DialogBox.Message.Text));
+            app.OnUi(() => again.PlayListName.Text = "Road Trip");
+            app.Call(again, "RenamePlaylist", playlistControl.RenamePlaylist, EventArgs.Empty);
+            var cards = app.OnUi(() => { playlistControl.PlayListItemTabsContainer.SelectedTabIndex = 1; return playlistControl.PlayListItemTabsContainer.Tabs.Select(t => t.AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single()).ToArray(); });
+            app.Call(again, "WatchPlayListItem_Click", cards[1].ContainerControlWatchPlayListItem, EventArgs.Empty);
+            app.WaitFor(() => Playing(again).Contains("http://www.vidhost-one.example/embed/" + second.Id + "-1"), "the playlist item's stream");
+            app.Call(again, "RemovePlayListItem_Click", cards[1].ContainerControlRemovePlayListItem, EventArgs.Empty);
+
+            var third = Start();
+            var kept = app.OnUi(() => third.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>().Single());
+            app.OnUi(() => Assert.Equal("Road Trip", kept.PlayListTitle.TitleText));
+            var last = app.OnUi(() => kept.PlayListItemTabsContainer.Tabs.Single().AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single());
+            app.OnUi(() => Assert.Equal(movie.Name, last.MovieProperties.Title.Trim()));
+            app.Call(third, "RemovePlayList_Click", last.ContainerControlRemovePlayList, EventArgs.Empty);
+            var fourth = Start();
+            app.OnUi(() => Assert.Empty(fourth.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>()));
         }
     }
 }
