@@ -302,5 +302,68 @@ namespace Tests
             var fourth = Start();
             app.OnUi(() => Assert.Empty(fourth.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>()));
         }
+    
+        [Fact]
+        public void UpdatesBringTheDataFilesAndVersionAboutReportsItAndTheAdsShowTheirFirstAddress()
+        {
+            var form = Start();
+            app.Sites.Version = 5;
+            app.Call(form, "UpdateAPP_Click", null, EventArgs.Empty);
+            app.WaitFor(() => form.uptodate == "Updated" && !form.ExcuteUpdate, "the update", 30);
+            app.OnUi(() => Assert.Equal("Media Streamer has been updated and needs to be relaunched Please click ok and restart Media Streamer", form.DialogBox.Message.Text));
+            Assert.Equal(11, System.IO.Directory.GetFiles(App.Home + "/MSEData").Length);
+            Assert.Equal("5", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(System.IO.File.ReadAllText(App.Home + "/MS Updates/MSUD.MSED"))));
+
+            var again = Start();
+            app.Call(again, "About_Click", null, EventArgs.Empty);
+            app.OnUi(() => Assert.Equal("Media Streamer Version 1.0.5 - No New Updates", again.DialogBox.Message.Text));
+            app.WaitFor(() => again.Ad1Browser.Url != null && again.Ad1Browser.Url.ToString() == "http://www.media-updates.example/ads/ad1.html"
+                && again.Ad2Browser.Url != null && again.Ad2Browser.Url.ToString() == "http://www.media-updates.example/ads/ad3.html", "the ads");
+        }
+
+        [Fact]
+        public void TheAlertShowsItsMessageUntilOkAndCloseEndsTheMainForm()
+        {
+            var form = Start();
+            app.OnUi(() => form.DialogBox.ShowDialogMessage("Hello there", false));
+            app.WaitFor(() => form.DialogBox.Visible && form.DialogBox.Message.Text == "Hello there", "the alert");
+            app.Call(form.DialogBox, "OK_Click", null, EventArgs.Empty);
+            app.WaitFor(() => !form.DialogBox.Visible, "the alert to hide");
+            app.Call(form, "CloseProgram_Click", null, EventArgs.Empty);
+            app.OnUi(() => Assert.True(form.IsDisposed));
+        }
+
+        [Fact]
+        public void PublicCallsCropTheNextSnapshotCellDownloadImagesAndVisitEachHostLink()
+        {
+            var form = Start();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "snapshot.png");
+            using (var snapshot = new System.Drawing.Bitmap(103 + 150 * 5, 351 + 228 * 2))
+            using (var paint = System.Drawing.Graphics.FromImage(snapshot))
+            {
+                for (int row = 0; row < 5; row++)
+                    for (int column = 0; column < 2; column++)
+                        using (var brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(row * 50, column * 120, 200)))
+                            paint.FillRectangle(brush, 103 + 150 * row, 351 + 228 * column, 150, 228);
+                snapshot.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            var next = app.OnUi(() => form.GetImageFromSnapShot(file, 0, 0, "Content"));
+            Assert.Equal(new System.Drawing.Size(119, 135), next.Size);
+            Assert.Equal(System.Drawing.Color.FromArgb(50, 0, 200).ToArgb(), next.GetPixel(60, 67).ToArgb());
+            Assert.Equal(new[] { 1, 0 }, new[] { form.SnapShotRowIndexContent, form.SnapShotColumnIndexContent });
+            var wrapped = app.OnUi(() => form.GetImageFromSnapShot(file, 4, 0, "Active"));
+            Assert.Equal(System.Drawing.Color.FromArgb(0, 120, 200).ToArgb(), wrapped.GetPixel(60, 67).ToArgb());
+            Assert.Equal(new[] { 0, 1 }, new[] { form.SnapShotRowIndexActive, form.SnapShotColumnIndexActive });
+
+            Title video = Of("video").First();
+            Assert.Equal(new System.Drawing.Size(150, 193), form.GetImageFromUrl("http://i.ytimg.com/vi/" + video.Id + "/0.jpg").Size);
+            Assert.Null(form.GetImageFromUrl("http://www.1channel.ch/no-such-page"));
+
+            Title movie = Of("movie").First(t => t.Count == 2);
+            var page = new WatiN.Core.IE();
+            page.GoTo("http://www.1channel.ch" + movie.Page);
+            form.GetVideoLinks(page.Spans.Filter(WatiN.Core.Find.ByClass("movie_version_link", true)));
+            Assert.Equal("http://www.vidhost-two.example/embed/" + movie.Id + "-2", form.ContentBrower.Url);
+        }
     }
 }
