@@ -29,7 +29,7 @@ namespace Tests
         MediaStreamer.MediaStreamer Start()
         {
             var form = app.OnUi(() => { var f = new MediaStreamer.MediaStreamer(); f.Show(); return f; });
-            try { app.WaitFor(() => !form.ExcuteUpdate, "the update check", 30); } catch (TimeoutException) { throw new Exception(app.OnUi(() => form.BackgroundWebBrower.Url + " idx=" + form.IndexCount + " date=" + form.datecode + " upd=" + form.updatecode + " " + form.uptodate)); }
+            app.WaitFor(() => !form.ExcuteUpdate, "the update check", 30);
             app.WaitFor(() => form.WindowState == FormWindowState.Normal && Gallery(form).Length == 24 && form.Generas.Items.Count == 6 && form.ItemsFoundLabel.Text == "30 Items Found", "the setup");
             return form;
         }
