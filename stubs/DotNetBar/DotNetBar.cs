@@ -147,7 +147,7 @@ namespace DevComponents.DotNetBar
 
     public class TabItem
     {
-        internal readonly Button Header = new Button { AutoSize = true, BackColor = SystemColors.Control };
+        internal readonly Button Header = new ButtonX { AutoSize = true };
         public string Text { get { return Header.Text; } set { Header.Text = value; } }
         public object Tag { get; set; }
         public TabControlPanel AttachedControl { get; set; }

@@ -21,6 +21,12 @@ namespace WatiN.Core.Constraints
     {
         internal Func<HtmlNode, bool> Match = node => true;
         internal int Index = -1;
+
+        internal IEnumerable<HtmlNode> Pick(IEnumerable<HtmlNode> nodes)
+        {
+            nodes = nodes.Where(Match);
+            return Index < 0 ? nodes : nodes.Skip(Index).Take(1);
+        }
     }
 }
 
@@ -71,10 +77,12 @@ namespace WatiN.Core
         internal abstract HtmlNode Root { get; }
         internal abstract Browser Owner { get; }
 
+        /// <summary>A node's text, entities decoded and white space folded.</summary>
+        internal static string Folded(HtmlNode node) { return Regex.Replace(HtmlEntity.DeEntitize(node.InnerText), @"\s+", " ").Trim(); }
+
         internal IEnumerable<HtmlNode> Select(Constraint constraint, params string[] tags)
         {
-            IEnumerable<HtmlNode> nodes = Root == null ? Enumerable.Empty<HtmlNode>() : Root.Descendants().Where(n => tags.Contains(n.Name) && constraint.Match(n));
-            return constraint.Index < 0 ? nodes : nodes.Skip(constraint.Index).Take(1);
+            return Root == null ? Enumerable.Empty<HtmlNode>() : constraint.Pick(Root.Descendants().Where(n => tags.Contains(n.Name)));
         }
 
         internal T One<T>(Constraint constraint, params string[] tags) where T : Element, new()
@@ -111,7 +119,7 @@ namespace WatiN.Core
         public string Name { get { return GetAttributeValue("name"); } }
 
         /// <summary>The element's text, entities decoded and white space folded.</summary>
-        public string Text { get { return Regex.Replace(HtmlEntity.DeEntitize(Found.InnerText), @"\s+", " ").Trim(); } }
+        public string Text { get { return Folded(Found); } }
 
         public string OuterText { get { return Text; } }
 
@@ -205,8 +213,7 @@ namespace WatiN.Core
 
         internal IEnumerable<HtmlNode> Where(Constraint constraint)
         {
-            IEnumerable<HtmlNode> nodes = items.Select(i => i.Node).Where(constraint.Match);
-            return constraint.Index < 0 ? nodes : nodes.Skip(constraint.Index).Take(1);
+            return constraint.Pick(items.Select(i => i.Node));
         }
 
         internal Browser Owner { get { return owner; } }
@@ -244,7 +251,7 @@ namespace WatiN.Core
 
         public string Title { get { return Root?.Descendants("title").FirstOrDefault()?.InnerText.Trim() ?? ""; } }
 
-        public string Text { get { return Root == null ? "" : Regex.Replace(HtmlEntity.DeEntitize(Root.InnerText), @"\s+", " ").Trim(); } }
+        public string Text { get { return Root == null ? "" : Folded(Root); } }
 
         /// <summary>An address whose host can't be read lands, as in IE, on its DNS error page.</summary>
         public void GoTo(string address)

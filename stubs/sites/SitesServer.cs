@@ -172,7 +172,7 @@ namespace Sites
         {
             string words = query["search_keywords"];
             bool tv = words == null ? query["tv"] != null : query["search_section"] == "2";
-            string kind = tv ? "tv" : "movie", home = tv ? "/?tv" : "/", genre = query["genre"];
+            string kind = tv ? "tv" : "movie", listing = tv ? "/?tv&" : "/?", genre = query["genre"];
             var found = Sorted(Catalogue.Where(t => t.Kind == kind && (genre == null || t.Genres.Contains(genre)) && Matches(t, words)), query["sort"]).ToList();
             int page = Math.Max(1, int.TryParse(query["page"], out page) ? page : 1);
             string heading = words != null ? "Search results for " + words : (tv ? "TV Shows" : "Movies") + (genre != null ? " - " + genre : "");
@@ -180,12 +180,12 @@ namespace Sites
             body.Append("<form action=\"/index.php\" method=\"get\"><input type=\"text\" id=\"search_term\" name=\"search_keywords\" value=\"\"/>");
             body.Append("<input type=\"hidden\" name=\"search_section\" value=\"" + (tv ? 2 : 1) + "\"/><input type=\"submit\" title=\"Submit Search\" value=\"Search\"/></form>");
             body.Append("<ul class=\"sections\"><li><a href=\"/\">Movies</a></li><li><a href=\"/?tv\">TV Shows</a></li></ul>");
-            body.Append("<ul class=\"sort\"><li><a href=\"" + home + (tv ? "&" : "?") + "sort=release\">Release Date</a></li><li><a href=\"" + home + (tv ? "&" : "?") + "sort=ratings\">Rating</a></li></ul>");
+            body.Append("<ul class=\"sort\"><li><a href=\"" + listing + "sort=release\">Release Date</a></li><li><a href=\"" + listing + "sort=ratings\">Rating</a></li></ul>");
             body.Append("<ul class=\"pages\">");
-            for (int p = 1; p <= (found.Count + PageSize - 1) / PageSize; p++) body.Append("<li><a href=\"" + home + (tv ? "&" : "?") + "page=" + p + "\">" + p + "</a></li>");
+            for (int p = 1; p <= (found.Count + PageSize - 1) / PageSize; p++) body.Append("<li><a href=\"" + listing + "page=" + p + "\">" + p + "</a></li>");
             body.Append("</ul><ul class=\"genres\">");
             foreach (string g in Catalogue.Where(t => t.Kind == kind).SelectMany(t => t.Genres).Distinct().OrderBy(g => g))
-                body.Append("<li><a href=\"" + home + (tv ? "&" : "?") + "genre=" + g + "\">" + g + "</a></li>");
+                body.Append("<li><a href=\"" + listing + "genre=" + g + "\">" + g + "</a></li>");
             body.Append("</ul><h1>" + Enc(heading) + "</h1><div class=\"number_movies_result\">" + found.Count.ToString("N0", CultureInfo.InvariantCulture) + " Items Found</div>");
             foreach (Title t in found.Skip((page - 1) * PageSize).Take(PageSize))
                 body.Append("<div class=\"index_item index_item_ie\"><a href=\"" + t.Page + "\" title=\"Watch " + Enc(t.Name) + "\"><img src=\"/thumbs/" + t.Id + ".png\" alt=\"Watch " + Enc(t.Name) + "\"/></a></div>");
