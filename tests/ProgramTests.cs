@@ -20,11 +20,6 @@ namespace Tests
             return form.MovieElementContainer.Controls.OfType<MovieBlockcontainerPlaylist>().Select(b => b.MovieTitle.Text.Trim()).OrderBy(t => t).ToArray();
         }
 
-        string[] Catalogue(string kind, int count)
-        {
-            return app.Sites.Catalogue.Where(t => t.Kind == kind).Take(count).Select(t => t.Name).OrderBy(t => t).ToArray();
-        }
-
         /// <summary>Creates and shows the form and waits for its setup to fill the gallery.</summary>
         MediaStreamer.MediaStreamer Start()
         {
@@ -54,7 +49,7 @@ namespace Tests
             var form = Start();
             app.OnUi(() =>
             {
-                Assert.Equal(Catalogue("movie", 24), Gallery(form));
+                Assert.Equal(Of("movie").Take(24).Select(t => t.Name).OrderBy(t => t), Gallery(form));
                 Assert.All(form.MovieElementContainer.Controls.OfType<MovieBlockcontainerPlaylist>(), b => Assert.NotNull(b.MoviePic.Image));
                 Assert.Equal(new[] { "All", "Action", "Comedy", "Drama", "Horror", "Romance" }, form.Generas.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.False(form.LoadScreen.Visible);
