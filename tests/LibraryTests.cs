@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using BlockedProgressbar;
 using playlistmanifest;
 using Xunit;
@@ -41,6 +42,19 @@ namespace Tests
             Assert.Equal(70, bar.TotalValue);
             Assert.Equal(50, bar.Value);
             Assert.False(bar.ValueOverSized);
+
+            // Removing the first segment renames the rest, so the first one left takes a Value with
+            // nothing selected and a new segment gets a name of its own; a resize keeps empty ones empty.
+            var renamed = new ProgessbarProperties { Maximum_Value = 100 };
+            renamed.Probar("Green");
+            renamed.Probar("Green");
+            renamed.Probar("Green");
+            renamed.RemoveBar(0);
+            renamed.Value = 20;
+            renamed.Probar("Green");
+            Assert.Equal(new[] { "0ProgressBar", "1ProgressBar", "2ProgressBar" }, renamed.Controls.Cast<Control>().Select(c => c.Name));
+            renamed.Width = 200;
+            Assert.Equal(new[] { 40, 0, 0 }, renamed.Controls.Cast<Control>().Select(c => c.Width));
         }
 
         [Fact]

@@ -57,6 +57,13 @@ namespace BlockedProgressbar
             Bar_Count--;
             Barindex--;
             TotalValueSize -= item.Value;
+            // The segments left are renamed in order, so names stay "0ProgressBar" upwards.
+            int Renumber = 0;
+            foreach (ProgressbarBlock bar in this.Controls.OfType<ProgressbarBlock>())
+            {
+                bar.IndexAt = Renumber;
+                bar.Name = (Renumber++).ToString() + "ProgressBar";
+            }
         }                
         
         public int TotalValue
@@ -102,8 +109,7 @@ namespace BlockedProgressbar
 
             ProgressBarItem.Height = this.ClientRectangle.Height;
             ProgressBarItem.BackgroundImageLayout = ImageLayout.Stretch;
-            // Reading Value here also runs the oversize check in its getter.
-            TotalValueSize += this.Value;
+            TotalValueSize += ProgressBarItem.Value;
             Bar_Count++;
             Barindex++;
             ProgressBarItem.IndexAt = Barindex;
@@ -141,7 +147,7 @@ namespace BlockedProgressbar
         }
 
 
-        public int Bars { get { return Bar_Count; } set { Bar_Count = Bars; } }
+        public int Bars { get { return Bar_Count; } set { Bar_Count = value; } }
      
 
         public int Value
@@ -271,7 +277,8 @@ namespace BlockedProgressbar
             {       
                 foreach (ProgressbarBlock item in this.Controls)
                 {
-                    item.Width = GetSize(item.Value);                   
+                    // GetSize(0) would fall back to the current Value, so an empty segment stays empty.
+                    item.Width = item.Value > 0 ? GetSize(item.Value) : 0;
                 }
             }
         }
