@@ -221,7 +221,8 @@ namespace MediaStreamer
                                 byte[] ImageBytes = LO.DownloadData(ImageURL);
 
                                 var MY = new System.IO.MemoryStream(ImageBytes);
-                                Thumbnail = System.Drawing.Image.FromStream(MY);
+                                // A copy, since an image read from a stream needs that stream open.
+                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(MY));
                                 MY.Close();
                                 MY.Dispose();
                             }
@@ -310,7 +311,8 @@ namespace MediaStreamer
                                 byte[] ImageBytes = LO.DownloadData(ImageURL);
 
                                 var MY = new System.IO.MemoryStream(ImageBytes);
-                                Thumbnail = System.Drawing.Image.FromStream(MY);
+                                // A copy, since an image read from a stream needs that stream open.
+                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(MY));
                                 MY.Close();
                                 MY.Dispose();
                             }

@@ -226,7 +226,7 @@ namespace MediaStreamer
                                     Byte[] bytes = wc.DownloadData(thumbnailurl);
                                     string thumbnail = entry.Thumbnails[0].Url.ToString();
                                     MemoryStream ms = new MemoryStream(bytes);
-                                    System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
+                                    System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                     ms.Close();
 
                                     playlist = PlaceNewMovieElement(thumbnail, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
@@ -500,7 +500,7 @@ namespace MediaStreamer
                                     WebClient wc = new WebClient();
                                     Byte[] bytes = wc.DownloadData(thumbnailurl);
                                     MemoryStream ms = new MemoryStream(bytes);
-                                    System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
+                                    System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                     ms.Close();
 
                                     string fullthumbnail = entry.Thumbnails[0].Url;
@@ -762,7 +762,7 @@ namespace MediaStreamer
                                         WebClient wc = new WebClient();
                                         Byte[] bytes = wc.DownloadData(thumbnailurl);
                                         MemoryStream ms = new MemoryStream(bytes);
-                                        System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
+                                        System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                         ms.Close();
 
                                         string fullthumbnail = entry.Thumbnails[0].Url;
@@ -1034,7 +1034,7 @@ namespace MediaStreamer
                                 WebClient wc = new WebClient();
                                 Byte[] bytes = wc.DownloadData(thumbnailurl);
                                 MemoryStream ms = new MemoryStream(bytes);
-                                System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
+                                System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                 ms.Close();
 
                                 string ytbwatchvar = (entry.WatchPage).AbsoluteUri.ToString();

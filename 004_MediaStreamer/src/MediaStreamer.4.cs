@@ -701,10 +701,13 @@ namespace MediaStreamer
         {
             try
             {
-                StreamReader sw = new StreamReader(FileLoc);
-                StreamReader sw2 = new StreamReader(FileLoc2);
-                string text = Encoder.DecodeString(sw.ReadToEnd());
-                string text2 = Encoder.DecodeString(sw2.ReadToEnd());
+                string text, text2;
+                using (StreamReader sw = new StreamReader(FileLoc))
+                using (StreamReader sw2 = new StreamReader(FileLoc2))
+                {
+                    text = Encoder.DecodeString(sw.ReadToEnd());
+                    text2 = Encoder.DecodeString(sw2.ReadToEnd());
+                }
                 // Splitting on '\n' leaves an empty last entry when the text ends with a newline.
                 // With "\r\n" line ends, each entry keeps its '\r'.
                 string[] split = text.Split('\n');
@@ -728,7 +731,7 @@ namespace MediaStreamer
         {
             try
             {
-                using (FileStream file = new FileStream(FileLoc, FileMode.OpenOrCreate, FileAccess.Write))
+                using (FileStream file = new FileStream(FileLoc, FileMode.Create, FileAccess.Write))
                 {                    
                     BinaryFormatter serializer = new BinaryFormatter();
                     // Any failure in opening or serializing is swallowed, and the caller is not

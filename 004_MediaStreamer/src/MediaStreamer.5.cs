@@ -391,11 +391,13 @@ namespace MediaStreamer
                 }
                 if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED"))
                 {
-                    StreamReader readerza = new StreamReader((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED"));
-                    string readfirstupdateno = Encoder.DecodeString(readerza.ReadToEnd());
-                    datecode = int.Parse(readfirstupdateno);
-                    readerza.Close();
-                    readerza.Dispose();
+                    using (StreamReader readerza = new StreamReader((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED")))
+                    {
+                        string readfirstupdateno = Encoder.DecodeString(readerza.ReadToEnd());
+                        datecode = int.Parse(readfirstupdateno);
+                        readerza.Close();
+                        readerza.Dispose();
+                    }
                 }
                 #endregion
                 if (request == "request")

@@ -569,6 +569,9 @@ namespace MediaStreamer {
             }
             return true;
         }
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Bitmap GetImageFromSnapShot(string FileLocation, int SnapshotRow, int SnapShotColumn, string BroswerName) {
             Bitmap ImageCrope;
             try {
@@ -596,13 +599,22 @@ namespace MediaStreamer {
                 int HeightCalculation = (Height * ColumnCount) + StartHeight;
 
                 Rectangle ImageSelection = new Rectangle(new Point(WidthCalculation, HeightCalculation), new Size(ActiveTemplate.ImageWidht, ActiveTemplate.ImageHeight));
-                System.Drawing.Image Snapshot = System.Drawing.Image.FromFile(FileLocation);
-                Bitmap SanpshotItem = new Bitmap(Snapshot);
-                Bitmap ImageScrappe1 = SanpshotItem.Clone(ImageSelection, Snapshot.PixelFormat);
-                System.Drawing.Image ImageScrappe2 = System.Drawing.Image.FromHbitmap(ImageScrappe1.GetHbitmap());
-                // Every cropped thumbnail is scaled to a fixed 119x135, whatever the template's
-                // cell size.
-                ImageCrope = new Bitmap(ImageScrappe2, new Size(119, 135));
+                // The snapshot file, the bitmaps and the GDI handle are released once the crop
+                // is copied out.
+                using (System.Drawing.Image Snapshot = System.Drawing.Image.FromFile(FileLocation))
+                using (Bitmap SanpshotItem = new Bitmap(Snapshot))
+                using (Bitmap ImageScrappe1 = SanpshotItem.Clone(ImageSelection, Snapshot.PixelFormat)) {
+                    IntPtr Hbitmap = ImageScrappe1.GetHbitmap();
+                    using (System.Drawing.Image ImageScrappe2 = System.Drawing.Image.FromHbitmap(Hbitmap)) {
+                        // Every cropped thumbnail is scaled to a fixed 119x135, whatever the
+                        // template's cell size.
+                        ImageCrope = new Bitmap(ImageScrappe2, new Size(119, 135));
+                    }
+                    // Only Windows hands out a GDI handle here; Mono's libgdiplus has no DeleteObject.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+                        DeleteObject(Hbitmap);
+                    }
+                }
                 // The advanced position is written back only after a crop succeeds. "Content"
                 // updates the content pair; any other name updates the active pair. A failed crop
                 // leaves both pairs as they were.
@@ -627,10 +639,11 @@ namespace MediaStreamer {
             try {
                 // The whole image is downloaded into memory. It is then stretched to 150x193
                 // without keeping its aspect ratio.
-                WebClient client = new WebClient();
-                System.IO.MemoryStream stream = new System.IO.MemoryStream(client.DownloadData(ImageAddress));
-                System.Drawing.Image ImageTemp = System.Drawing.Image.FromStream(stream);
-                CroppedImage = new Bitmap(ImageTemp, new Size(150, 193));
+                using (WebClient client = new WebClient())
+                using (System.IO.MemoryStream stream = new System.IO.MemoryStream(client.DownloadData(ImageAddress)))
+                using (System.Drawing.Image ImageTemp = System.Drawing.Image.FromStream(stream)) {
+                    CroppedImage = new Bitmap(ImageTemp, new Size(150, 193));
+                }
             }
             catch (Exception) {
                 CroppedImage = null;
