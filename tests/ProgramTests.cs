@@ -314,6 +314,17 @@ namespace Tests
             app.OnUi(() => Assert.Equal("Media Streamer Version 1.0.5 - No New Updates", again.DialogBox.Message.Text));
             app.WaitFor(() => again.Ad1Browser.Url != null && again.Ad1Browser.Url.ToString() == "http://www.media-updates.example/ads/ad1.html"
                 && again.Ad2Browser.Url != null && again.Ad2Browser.Url.ToString() == "http://www.media-updates.example/ads/ad3.html", "the ads");
+
+            // A download that fails (its file can't be written) ends the update and keeps the version.
+            string blocked = App.Home + "/MSEData/UAL.MSED";
+            System.IO.File.Delete(blocked);
+            System.IO.Directory.CreateDirectory(blocked);
+            app.Sites.Version = 6;
+            app.Call(again, "UpdateAPP_Click", null, EventArgs.Empty);
+            app.WaitFor(() => !again.ExcuteUpdate, "the failed update", 30);
+            Assert.Equal("5", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(System.IO.File.ReadAllText(App.Home + "/MS Updates/MSUD.MSED"))));
+            System.IO.Directory.Delete(blocked);
+            app.Sites.Version = 5;
         }
 
         [Fact]

@@ -427,23 +427,26 @@ namespace MediaStreamer
                             #region Application updates
                             // Write update version number to local update versioning file.
                             datecode = updatecode;
+                            // The version is written only after every file has arrived, so a failed
+                            // download keeps the stored version.
+                            using (WebClient download = new WebClient())
+                            {
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPUALUPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "UAL.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPUAL2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "UAL2.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPNAVA1UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "NavaMediaPL.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPNAVA2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "NavaMediaPLEx.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT1UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT1W.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT2H.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT3UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT3L.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT4UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT4L.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT5UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT5W.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT6UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT6H.MSED"));
+                                download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT7UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT7.MSED"));
+
+                                download.Dispose();
+                            }
+
                             StreamWriter writer = new StreamWriter((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED"));
-                            WebClient download = new WebClient();
-
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPUALUPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "UAL.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPUAL2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "UAL2.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPNAVA1UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "NavaMediaPL.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPNAVA2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "NavaMediaPLEx.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT1UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT1W.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT2UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT2H.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT3UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT3L.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT4UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT4L.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT5UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT5W.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT6UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT6H.MSED"));
-                            download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT7UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT7.MSED"));
-
-                            download.Dispose();
-
                             writer.Write(Encoder.EncodeString(datecode.ToString()));
                             writer.Close();
                             writer.Dispose();
@@ -463,7 +466,12 @@ namespace MediaStreamer
 
                 }
             }
-            catch { }
+            catch
+            {
+                // A failed check or download ends the update too, so the background browser plays
+                // streams again.
+                ExcuteUpdate = false;
+            }
         }
         private void CheckForUpdates()
         {
