@@ -271,6 +271,7 @@ namespace Tests
                 var restored = playlist.PlayListItemTabsContainer.Tabs[0].AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single();
                 Assert.Equal(movie.Name, restored.MovieProperties.Title.Trim());
                 Assert.Equal(1, again.ManifestPlaylist.GetManifestValue);
+                Assert.True(again.PlaylistaddmeplayList.SubItems.Contains(playlist.Name + "V"));
             });
 
             Title second = Of("movie").First(t => t.Count == 2 && t != movie);
@@ -284,8 +285,12 @@ namespace Tests
             app.OnUi(() => again.PlayListName.Text = "Road Trip");
             app.Call(again, "RenamePlaylist", playlistControl.RenamePlaylist, EventArgs.Empty);
             var cards = app.OnUi(() => { playlistControl.PlayListItemTabsContainer.SelectedTabIndex = 1; return playlistControl.PlayListItemTabsContainer.Tabs.Select(t => t.AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single()).ToArray(); });
+            Title other = Of("movie").First(t => t != movie && t != second);
+            info = Open(again, other.Name);
+            app.WaitFor(() => info.Discription.Text == other.Description, "the other description");
             app.Call(again, "WatchPlayListItem_Click", cards[1].ContainerControlWatchPlayListItem, EventArgs.Empty);
             app.WaitFor(() => Playing(again).Contains("http://www.vidhost-one.example/embed/" + second.Id + "-1"), "the playlist item's stream");
+            app.OnUi(() => Assert.Equal(second.Name, again.StreamingMedia.PropertieSettings.Title.Trim()));
             app.Call(again, "RemovePlayListItem_Click", cards[1].ContainerControlRemovePlayListItem, EventArgs.Empty);
 
             var third = Start();
@@ -294,6 +299,7 @@ namespace Tests
             var last = app.OnUi(() => kept.PlayListItemTabsContainer.Tabs.Single().AttachedControl.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().Single());
             app.OnUi(() => Assert.Equal(movie.Name, last.MovieProperties.Title.Trim()));
             app.Call(third, "RemovePlayList_Click", last.ContainerControlRemovePlayList, EventArgs.Empty);
+            app.OnUi(() => Assert.False(third.PlaylistaddmeplayList.SubItems.Contains(kept.Name + "V")));
             var fourth = Start();
             app.OnUi(() => Assert.Empty(fourth.PlaylistContainer.Controls.OfType<PlaylistItemContainer.cs.PlayListControl>()));
         }

@@ -636,6 +636,10 @@ namespace MediaStreamer
                 {
                     PlaylistAddMeStreamingMedia.SubItems.Remove(split[0] + "S");
                 }                
+                if (PlaylistaddmeplayList.SubItems.Contains(split[0] + "V"))
+                {
+                    PlaylistaddmeplayList.SubItems.Remove(split[0] + "V");
+                }
                 foreach (var x in Playlist)
                 {
                     if (x.PlayListName == split[1])
@@ -770,21 +774,25 @@ namespace MediaStreamer
                         }
                         else
                         {
-                           SavePlayListSettings.Add(mainItem.MovieProperties);
+                           // A tab panel without an item has nothing to save.
+                           continue;
                         }                       
                     }
                 }
                 SaveVals.MoviePlayListProperties = SavePlayListSettings;             
                 // The playlists are always written to PLL2.MSED under MSSDF, and a failure
-                // anywhere abandons the whole save.
-                using (FileStream fileload = new FileStream(MSSDF + "PLL2.MSED", FileMode.OpenOrCreate, FileAccess.Write))
+                // anywhere abandons the whole save, which the user is told.
+                using (FileStream fileload = new FileStream(MSSDF + "PLL2.MSED", FileMode.Create, FileAccess.Write))
                 {                  
                     BinaryFormatter DeserializingObj = new BinaryFormatter();
                     DeserializingObj.Serialize(fileload, SaveVals);
                     fileload.Close();
                 }
             }
-            catch { }
+            catch
+            {
+                DialogBox.ShowDialogMessage("The playlists could not be saved", false);
+            }
         }
     }
 }

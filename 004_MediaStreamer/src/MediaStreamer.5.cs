@@ -69,6 +69,7 @@ namespace MediaStreamer
                             BIVIEW.Name = BIVIEW.Name.Substring(0, BIVIEW.Name.Length - 1) + "V";
 
                             PlaylistAddMeStreamingMedia.SubItems.Add(BI);
+                            PlaylistaddmeplayList.SubItems.Add(BIVIEW);
                             #endregion
                         }
                         #region Loading Playlist Data
@@ -117,7 +118,10 @@ namespace MediaStreamer
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                DialogBox.ShowDialogMessage("The saved playlists could not be loaded", false);
+            }
         }
         private void WatchPlayListItem_Click(object sender, EventArgs e)
         {
@@ -129,6 +133,9 @@ namespace MediaStreamer
                 DevComponents.DotNetBar.TabControlPanel tp = to.PlayListItemTabsContainer.SelectedPanel;
 
                 PlaylistItemContainer.cs.ContainerControls cc = tp.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().First();
+                // The clicked item becomes the one viewed, as hovering its Watch button makes it,
+                // so the stream takes its settings.
+                ViewingMedia.PropertieSettings = cc.MovieProperties;
 
                 string availabletogo = "";
 
@@ -365,7 +372,10 @@ namespace MediaStreamer
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                DialogBox.ShowDialogMessage("Title could not be added to playlist", false);
+            }
         }
 
 
