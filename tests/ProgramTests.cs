@@ -60,8 +60,11 @@ namespace Tests
         public void SectionsListTvShowsWithTheirGenresMusicVideosAndMoviesAgain()
         {
             var form = Start();
+            app.Call(form, "pageNavigator_NavigateNextPage", null, EventArgs.Empty);
+            Expect(form, Of("movie").Skip(24), 30);
             Choose(form.Section, "TV Shows");
             Expect(form, Of("tv"), 14);
+            app.OnUi(() => Assert.Equal("Next Page - 2", form.pageNavigator.NextPageTooltip));
             app.WaitFor(() => form.Generas.Items.Count == 1 + Of("tv").SelectMany(t => t.Genres).Distinct().Count(), "the TV genres");
             Choose(form.Section, "Music");
             Expect(form, Of("video"), 12);

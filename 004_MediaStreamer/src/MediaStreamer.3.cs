@@ -32,7 +32,7 @@ namespace MediaStreamer
             // Command is a string compared against CommandThread values. The blocks are separate
             // ifs, not else-ifs, so one call runs every block whose test matches. SortBy and
             // ChangeContent match with Contains; the others match by equality. Any exception in
-            // any block ends the call and nothing is reported. Follow-up commands that were
+            // any block ends the call and the searching state. Follow-up commands that were
             // already queued still run.
             try
             {
@@ -152,11 +152,12 @@ namespace MediaStreamer
                     {
                         string SearchText = MovieSearchKeywords.Text.Replace(" ", "+");
 
-                        // ResultHTMLTag keeps the search words with spaces turned into '+', so
-                        // "blue sky" becomes "blue+sky". Every later feed request (sort, paging
-                        // and GetYouTubeVideo) reads this value instead of the text box, so those
-                        // requests stay on the last submitted search.
-                        ActiveTemplate.ResultHTMLTag = MovieSearchKeywords.Text.Replace(" ", "+");
+                        // ResultHTMLTag keeps the search words encoded for the address, with spaces
+                        // turned into '+', so "blue sky" becomes "blue+sky" and "R&B" becomes
+                        // "R%26B". Every later feed request (sort, paging and GetYouTubeVideo)
+                        // reads this value instead of the text box, so those requests stay on the
+                        // last submitted search.
+                        ActiveTemplate.ResultHTMLTag = WebUtility.UrlEncode(MovieSearchKeywords.Text);
 
                         YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
@@ -962,16 +963,16 @@ namespace MediaStreamer
 
                             ThreadPool.QueueUserWorkItem(GetMovies_Thread, CommandThread.UpdateMovies);
                         }
+                    }
 
-                        if (s.Contains(ContentClass.Music))
-                        {
-                            ActiveTemplate.PageNumber = 1;
+                    if (s.Contains(ContentClass.Music))
+                    {
+                        ActiveTemplate.PageNumber = 1;
 
-                            RefeshMovieList();
+                        RefeshMovieList();
 
-                            ViewingType = ContentClass.Music;
+                        ViewingType = ContentClass.Music;
 
-                        }
                     }
                 }
 
@@ -1052,7 +1053,11 @@ namespace MediaStreamer
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                // A failed command still ends the searching state, so the gallery shows what came.
+                SearchingAnimation("OFF");
+            }
         }
     }
 }

@@ -307,7 +307,7 @@ namespace MediaStreamer
                     if (Section.SelectedItem == null)
                     {
                         Section.SelectedIndex = 0;
-                        SectionLabel.Text = Section.SelectedText;
+                        SectionLabel.Text = Section.SelectedItem.ToString();
                     }
                     else
                     {
@@ -363,7 +363,8 @@ namespace MediaStreamer
                 Searching = false;
                 if (SectionLabel.Text == ContentClass.Movie)
                 {
-                    Int32 pagenumber = ActiveTemplate.PageNumber;
+                    // The new section starts on page 1, and the tooltips say so.
+                    Int32 pagenumber = 1;
                     ActiveTemplate.PageNumber = pagenumber;  
                     pageNavigator.NextPageTooltip = "Next Page - " + (pagenumber + 1).ToString();
                     pageNavigator.PreviousPageTooltip = "Previous Page - " + (pagenumber - 1).ToString();
@@ -382,7 +383,7 @@ namespace MediaStreamer
                 }
                 if (SectionLabel.Text == ContentClass.TV_Show)
                 {
-                    Int32 pagenumber = ActiveTemplate.PageNumber;                    
+                    Int32 pagenumber = 1;
                     ActiveTemplate.PageNumber = pagenumber;   
                     pageNavigator.NextPageTooltip = "Next Page - " + (pagenumber + 1).ToString();
                     pageNavigator.PreviousPageTooltip = "Previous Page - " + (pagenumber - 1).ToString();
@@ -400,7 +401,7 @@ namespace MediaStreamer
                 }
                 if (SectionLabel.Text == ContentClass.Music)
                 {                    
-                    Int32 pagenumber = ActiveTemplate.PageNumber;                    
+                    Int32 pagenumber = 1;
                     ActiveTemplate.PageNumber = pagenumber;
                     pageNavigator.NextPageTooltip = "Next Page - " + (pagenumber + 1).ToString();
                     pageNavigator.PreviousPageTooltip = "Previous Page - " + (pagenumber - 1).ToString();

@@ -431,7 +431,7 @@ namespace MediaStreamer {
                     this.Invoke(d, new object[] { item });
                 }
                 else {
-                    item = Generas.SelectedItem as DevComponents.DotNetBar.ComboBoxItem;
+                    Generas.SelectedItem = item;
                 }
             }
             catch {
