@@ -223,6 +223,8 @@ namespace Tests
             app.WaitFor(() => info.Discription.Text == none.Description, "the description");
             app.OnUi(() => info.WatchNow.PerformClick());
             app.WaitFor(() => form.DialogBox.Message.Text == "There Are Currently No Streams Avalible At This Time For This Title", "no streams");
+            app.OnUi(() => { form.ViewingMedia.PropertieSettings.Info_Link = "http://www.1channel.ch/no-such-page"; info.WatchNow.PerformClick(); });
+            app.WaitFor(() => form.DialogBox.Message.Text == "The streams of this title could not be loaded at this time" && !info.StreamSearching.Visible, "the failed link search");
 
             Choose(form.Section, "TV Shows");
             Expect(form, Of("tv"), 14);

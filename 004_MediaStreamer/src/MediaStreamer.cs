@@ -40,6 +40,7 @@ namespace MediaStreamer {
     delegate void SetRefreshStreamSerachVisablity(bool Visability);
     delegate void SetInfoSplashStreamSerachinVisable (bool Visiablity);
     delegate void SetInfoSplaceStreamingProgress(int Value);
+    delegate void SetCompatibleLinks(int Index, SpanCollection ActiveCollection);
 
     #endregion
 
@@ -175,7 +176,11 @@ namespace MediaStreamer {
                 }
             }
             catch {
-
+                // A link search whose page could not be loaded or read ends, and the user is told.
+                if (Commands.ToString().Contains("GETLINKS")) {
+                    InfoSplashStreamSearchingSafeCall(false);
+                    DialogBox.ShowDialogMessage("The streams of this title could not be loaded at this time", false);
+                }
             }
         }
         void Cancel_Popup(object sender, System.ComponentModel.CancelEventArgs e) {
@@ -252,6 +257,13 @@ namespace MediaStreamer {
         }
         public void CompatibleLinks(int Index, SpanCollection ActiveCollection) {
             try {
+                // The link search calls this from a worker thread; the browser and the progress
+                // displays are the form's, so the walk runs on the form's thread.
+                if (InvokeRequired) {
+                    SetCompatibleLinks d = new SetCompatibleLinks(CompatibleLinks);
+                    this.Invoke(d, new object[] { Index, ActiveCollection });
+                    return;
+                }
                 string LinkURL;
 
                 // An index past the last span means every candidate link has been tried. The walk
