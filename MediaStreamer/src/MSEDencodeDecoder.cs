@@ -20,7 +20,3 @@ namespace MSEDencodeDecoder
         }
     }
 }
-
-namespace MSEDencoder
-{
-}

@@ -13,9 +13,7 @@ using System.Net;
 using Google.YouTube;
 using Google.GData.Client;
 using Google.GData.Extensions;
-using Google.GData.YouTube;
 using System.Drawing.Imaging;
-using MSEDencoder;
 using MovieBlock.cs;
 using ResultProgress;
 
@@ -150,8 +148,6 @@ namespace MediaStreamer
 
                     if (ViewingType == ContentClass.Music) //this search query is for you tube music
                     {
-                        string SearchText = MovieSearchKeywords.Text.Replace(" ", "+");
-
                         // ResultHTMLTag keeps the search words encoded for the address, with spaces
                         // turned into '+', so "blue sky" becomes "blue+sky" and "R&B" becomes
                         // "R%26B". Every later feed request (sort, paging and GetYouTubeVideo)
@@ -162,12 +158,6 @@ namespace MediaStreamer
                         YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
                         YouTubeRequest request = new YouTubeRequest(settings);
-
-                        YouTubeQuery query = new YouTubeQuery("https://gdata.youtube.com/feeds/api/videos");
-
-                        query.Query = MovieSearchKeywords.Text;
-                        query.SafeSearch = YouTubeQuery.SafeSearchValues.Strict;
-                        query.NumberToRetrieve = 24;
 
                         //Release Date
                         if (SortbyLabel.Text == "Release Date")
@@ -203,7 +193,7 @@ namespace MediaStreamer
                             YoutubeResults = youtubevideofeed.TotalResults;
                         }
 
-                        MovieBlockcontainerPlaylist playlist = new MovieBlockcontainerPlaylist();
+                        MovieBlockcontainerPlaylist playlist;
 
 
                         if (youtubevideofeed != null)
@@ -213,24 +203,21 @@ namespace MediaStreamer
                                 if (youtubevideofeed != null)
                                 {
 
-                                    ExtensionCollection<Google.GData.Extensions.MediaRss.MediaThumbnail> thumnails = entry.Thumbnails;
-
                                     // Only the first thumbnail is shown. An entry with no
                                     // thumbnails throws here, which ends the whole command through
                                     // the outer catch.
-                                    string thumbnailurl = entry.Thumbnails[0].Url.ToString();
+                                    string thumbnailurl = entry.Thumbnails[0].Url;
 
                                     WebClient wc = new WebClient();
                                     // Each thumbnail is downloaded synchronously on this pool
                                     // thread. A page of up to 24 entries therefore costs up to 24
                                     // sequential requests before the last block appears.
                                     Byte[] bytes = wc.DownloadData(thumbnailurl);
-                                    string thumbnail = entry.Thumbnails[0].Url.ToString();
                                     MemoryStream ms = new MemoryStream(bytes);
                                     System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                     ms.Close();
 
-                                    playlist = PlaceNewMovieElement(thumbnail, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
+                                    playlist = PlaceNewMovieElement(thumbnailurl, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
 
                                     // A null block stops the loop and leaves the remaining entries
                                     // of this page unplaced.
@@ -278,9 +265,9 @@ namespace MediaStreamer
                 if (Command as string == CommandThread.ResultFound)
                 {
                     //get the total number of items found
-                    string totalitemsfound = Activebrower.Div(Find.ByIndex(18)).OuterText;
+                    string totalitemsfound = Activebrower.Div(Find.ByIndex(ActiveTemplate.ResultIndex)).OuterText;
 
-                    totalitemsfound = totalitemsfound.Substring(0, totalitemsfound.Length - 12);
+                    totalitemsfound = totalitemsfound.Substring(0, totalitemsfound.Length - ItemsFoundDefaultText.Length);
 
                     ItemsFoundSafeCall(totalitemsfound + ItemsFoundDefaultText);
 
@@ -445,17 +432,11 @@ namespace MediaStreamer
                         // Music paging asks the feed for 24 entries starting at entry
                         // (PageNumber - 1) * 24 + 1, so page 2 gives start-index=25. NavigatePage
                         // uses the same formula.
-                        int start = (ActiveTemplate.PageNumber - 1) * 24 + 1;
+                        int start = (ActiveTemplate.PageNumber - 1) * MovieElementsMaxPerPage + 1;
 
                         YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
                         YouTubeRequest request = new YouTubeRequest(settings);
-
-                        YouTubeQuery query = new YouTubeQuery("https://gdata.youtube.com/feeds/api/videos");
-
-                        query.Query = MovieSearchKeywords.Text;
-                        query.SafeSearch = YouTubeQuery.SafeSearchValues.Strict;
-                        query.NumberToRetrieve = 24;
 
                         //Release Date
                         if (SortbyLabel.Text == "Release Date")
@@ -494,17 +475,13 @@ namespace MediaStreamer
                                 if (youtubevideofeed != null)
                                 {
 
-                                    ExtensionCollection<Google.GData.Extensions.MediaRss.MediaThumbnail> thumnails = entry.Thumbnails;
-
-                                    string thumbnailurl = entry.Thumbnails[0].Url.ToString();
+                                    string thumbnailurl = entry.Thumbnails[0].Url;
 
                                     WebClient wc = new WebClient();
                                     Byte[] bytes = wc.DownloadData(thumbnailurl);
                                     MemoryStream ms = new MemoryStream(bytes);
                                     System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                     ms.Close();
-
-                                    string fullthumbnail = entry.Thumbnails[0].Url;
 
                                     PlaceNewMovieElement(thumbnailurl, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
 
@@ -527,8 +504,6 @@ namespace MediaStreamer
                 //Navigate the selected pages
                 if (Command as string == CommandThread.NavigatePage)
                 {
-                    string _firstornot = "";
-
                     ActiveSearching = true;
 
                     //this page navigation is for movie websites
@@ -566,7 +541,6 @@ namespace MediaStreamer
                                     if ((ActiveTemplate.ContentTypeWebSiteURL + SortByTag.CurrentSort).Contains('?'))
                                     {
                                         _combinedUrl = ActiveTemplate.ContentTypeWebSiteURL + SortByTag.CurrentSort + "&" + _PageVar + newpage.ToString();
-                                        _firstornot = "1";
                                         // CurrentPage keeps the page fragment together with its
                                         // separator, so a later SortBy command rebuilds the URL on
                                         // the same page rather than going back to the first.
@@ -575,7 +549,6 @@ namespace MediaStreamer
                                     else
                                     {
                                         _combinedUrl = ActiveTemplate.ContentTypeWebSiteURL + SortByTag.CurrentSort + "?" + _PageVar + newpage.ToString();
-                                        _firstornot = "2";
                                         ActiveTemplate.CurrentPage = "?" + _PageVar + newpage.ToString();
                                     }
                                 }
@@ -585,13 +558,11 @@ namespace MediaStreamer
                                     if ((ActiveTemplate.ContentTypeOtherWebSiteUrl + SortByTag.CurrentSort).Contains('?'))
                                     {
                                         _combinedUrl = ActiveTemplate.ContentTypeOtherWebSiteUrl + SortByTag.CurrentSort + "&" + _PageVar + newpage.ToString();
-                                        _firstornot = "3";
                                         ActiveTemplate.CurrentPage = "&" + _PageVar + newpage.ToString();
                                     }
                                     else
                                     {
                                         _combinedUrl = ActiveTemplate.ContentTypeOtherWebSiteUrl + SortByTag.CurrentSort + "?" + _PageVar + newpage.ToString();
-                                        _firstornot = "4";
                                         ActiveTemplate.CurrentPage = "?" + _PageVar + newpage.ToString();
                                     }
                                 }
@@ -602,13 +573,11 @@ namespace MediaStreamer
                                           .Contains('?'))
                                     {
                                         _combinedUrl = SelectedGeneraItem.Tag.ToString() + SortByTag.CurrentSort + "&" + _PageVar + newpage.ToString();
-                                        _firstornot = "5";
                                         ActiveTemplate.CurrentPage = "&" + _PageVar + newpage.ToString();
                                     }
                                     else
                                     {
                                         _combinedUrl = SelectedGeneraItem.Tag.ToString() + SortByTag.CurrentSort + "?" + _PageVar + newpage.ToString();
-                                        _firstornot = "6";
                                         ActiveTemplate.CurrentPage = "?" + _PageVar + newpage.ToString();
                                     }
                                 }
@@ -632,13 +601,11 @@ namespace MediaStreamer
                                 if ((ActiveSearch + SortByTag.CurrentSort).Contains('?'))
                                 {
                                     _combinedUrl = ActiveSearch + SortByTag.CurrentSort + "&" + _PageVar + newpage.ToString();
-                                    _firstornot = "3";
                                     ActiveTemplate.CurrentPage = "&" + _PageVar + newpage.ToString();
                                 }
                                 else
                                 {
                                     _combinedUrl = ActiveSearch + SortByTag.CurrentSort + "?" + _PageVar + newpage.ToString();
-                                    _firstornot = "4";
                                     ActiveTemplate.CurrentPage = "?" + _PageVar + newpage.ToString();
                                 }
 
@@ -665,7 +632,6 @@ namespace MediaStreamer
                                 {
                                     _combinedUrl = ActiveTemplate.ContentTypeWebSiteURL + _PageVar +
                                     newpage.ToString() + '/' + SortByTag.CurrentSort;
-                                    _firstornot = "7";
                                     ActiveTemplate.CurrentPage = _PageVar + newpage.ToString() + "/";
                                 }
 
@@ -673,7 +639,6 @@ namespace MediaStreamer
                                 {
                                     _combinedUrl = ActiveTemplate.ContentTypeOtherWebSiteUrl + _PageVar +
                                     newpage.ToString() + '/' + SortByTag.CurrentSort;
-                                    _firstornot = "8";
                                     ActiveTemplate.CurrentPage = _PageVar + newpage.ToString() + "/";
                                 }
                             }
@@ -681,7 +646,6 @@ namespace MediaStreamer
                             {
                                 _combinedUrl = SelectedGeneraItem.Tag.ToString() +
                                       _PageVar + newpage.ToString() + '/' + SortByTag.CurrentSort;
-                                    _firstornot = "9";
                                     ActiveTemplate.CurrentPage = _PageVar + newpage.ToString() + "/";
                             }
 
@@ -705,19 +669,11 @@ namespace MediaStreamer
                     {
                         if (ViewingType == ContentClass.Music)
                         {
-                            string SearchText = MovieSearchKeywords.Text.Replace(" ", "+");
-
-                            int start = (ActiveTemplate.PageNumber - 1) * 24 + 1;
+                            int start = (ActiveTemplate.PageNumber - 1) * MovieElementsMaxPerPage + 1;
 
                             YouTubeRequestSettings settings = new YouTubeRequestSettings("YOUR_APPLICATION_NAME", "YOUR_YOUTUBE_DEVELOPER_KEY");
 
                             YouTubeRequest request = new YouTubeRequest(settings);
-
-                            YouTubeQuery query = new YouTubeQuery("https://gdata.youtube.com/feeds/api/videos");
-
-                            query.Query = MovieSearchKeywords.Text;
-                            query.SafeSearch = YouTubeQuery.SafeSearchValues.Strict;
-                            query.NumberToRetrieve = 24;
 
                             //Release Date
                             if (SortbyLabel.Text == "Release Date")
@@ -756,17 +712,13 @@ namespace MediaStreamer
                                     if (youtubevideofeed != null)
                                     {
 
-                                        ExtensionCollection<Google.GData.Extensions.MediaRss.MediaThumbnail> thumnails = entry.Thumbnails;
-
-                                        string thumbnailurl = entry.Thumbnails[0].Url.ToString();
+                                        string thumbnailurl = entry.Thumbnails[0].Url;
 
                                         WebClient wc = new WebClient();
                                         Byte[] bytes = wc.DownloadData(thumbnailurl);
                                         MemoryStream ms = new MemoryStream(bytes);
                                         System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                         ms.Close();
-
-                                        string fullthumbnail = entry.Thumbnails[0].Url;
 
                                         MovieBlockcontainerPlaylist playlist = PlaceNewMovieElement(thumbnailurl, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
 
@@ -1028,17 +980,13 @@ namespace MediaStreamer
 
                             if (youtubevideofeed != null)
                             {
-                                ExtensionCollection<Google.GData.Extensions.MediaRss.MediaThumbnail> thumnails = entry.Thumbnails;
-
-                                string thumbnailurl = entry.Thumbnails[0].Url.ToString();
+                                string thumbnailurl = entry.Thumbnails[0].Url;
 
                                 WebClient wc = new WebClient();
                                 Byte[] bytes = wc.DownloadData(thumbnailurl);
                                 MemoryStream ms = new MemoryStream(bytes);
                                 System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(ms));
                                 ms.Close();
-
-                                string ytbwatchvar = (entry.WatchPage).AbsoluteUri.ToString();
 
                                 MovieBlockcontainerPlaylist playlist = PlaceNewMovieElement(thumbnailurl, null, null, null, img, null, null, null, entry, ContentClass.Music, ActiveTemplate.PageNumber);
 

@@ -16,7 +16,6 @@ using playlistmanifest;
 using DevComponents.DotNetBar;
 using Google.GData.Client;
 using Google.GData.Extensions;
-using Google.GData.YouTube;
 using WatiN.Core.Constraints;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
@@ -58,10 +57,9 @@ namespace MediaStreamer
          {
              try
              {
-                 MovieBlockcontainerPlaylist activemovie = new MovieBlockcontainerPlaylist();
                  // A sender of any other type becomes null, ShowBalloon then fails, and the catch
                  // ignores it.
-                 activemovie = sender as MovieBlockcontainerPlaylist;
+                 MovieBlockcontainerPlaylist activemovie = sender as MovieBlockcontainerPlaylist;
                  balloonTip1.ShowBalloon(activemovie);
              }
              catch { }
@@ -108,10 +106,9 @@ namespace MediaStreamer
                 {
                     string domname = "number_movies_result";
                     string ResultTotal = Activebrower.Div(Find.ByClass(domname)).OuterText;
-                    // The last 12 characters of the div text are dropped and the commas are
-                    // removed before parsing. For example, "1,234" followed by 12 more characters
-                    // gives 1234.
-                    ResultTotal = ResultTotal.Substring(0, ResultTotal.Length - 12);
+                    // The trailing ItemsFoundDefaultText (12 characters) is dropped and the commas
+                    // are removed before parsing. For example, "1,234 Items Found" gives 1234.
+                    ResultTotal = ResultTotal.Substring(0, ResultTotal.Length - ItemsFoundDefaultText.Length);
                     Int32 ResultTFound = Int32.Parse(ResultTotal.Replace(",", ""));
                     return ResultTFound;
                 }
@@ -415,7 +412,6 @@ namespace MediaStreamer
                     ActiveTemplate = youtube;
                     ActiveTemplate.PageNumber = 1;
                     MusicBanner.Select();
-                    MusicBanner.Select();
                     RefeshMovieList();
                     ThreadPool.QueueUserWorkItem(new WaitCallback(GetMovies_Thread), CommandThread.GetYouTubeVideo);                    
                 }
@@ -538,8 +534,8 @@ namespace MediaStreamer
                 // and the first one found is used.
                 if (panel.Controls.OfType<ContainerControls>().Count() > 0)
                 {
-                    ContainerControls GG = panel.Controls.OfType<ContainerControls>().First();
-                    ViewingMedia.PropertieSettings = GG.MovieProperties;
+                    ContainerControls Item = panel.Controls.OfType<ContainerControls>().First();
+                    ViewingMedia.PropertieSettings = Item.MovieProperties;
                 }
             }
             catch { }
@@ -556,8 +552,8 @@ namespace MediaStreamer
                 string controlreference = x.Tag.ToString().Replace(" ", "_");
                 PlayListControl y = PlaylistContainer.Controls.Find(controlreference, true).First() as PlayListControl;
                 TabControlPanel panel = y.PlayListItemTabsContainer.SelectedPanel;
-                ContainerControls GG = panel.Controls.OfType<ContainerControls>().First();
-                ViewingMedia.PropertieSettings = GG.MovieProperties;
+                ContainerControls Item = panel.Controls.OfType<ContainerControls>().First();
+                ViewingMedia.PropertieSettings = Item.MovieProperties;
             }
             catch { }
         }
@@ -603,16 +599,16 @@ namespace MediaStreamer
                         CreatePlayList.PlayListName = PlayListName.Text;
                         CreatePlayList.PlayListControlName = container.Name;
                         Playlist.Add(CreatePlayList);
-                        ButtonItem container2 = new ButtonItem();
-                        container2.Text = CreatePlayList.PlayListName;
-                        container2.Name = container.Name + "S";
-                        container2.Click += new EventHandler(PlaylistSelection_Click);
-                        ButtonItem container3 = container2.Clone() as ButtonItem;
+                        ButtonItem StreamingMenuItem = new ButtonItem();
+                        StreamingMenuItem.Text = CreatePlayList.PlayListName;
+                        StreamingMenuItem.Name = container.Name + "S";
+                        StreamingMenuItem.Click += new EventHandler(PlaylistSelection_Click);
+                        ButtonItem ViewingMenuItem = StreamingMenuItem.Clone() as ButtonItem;
                         // The clone's last character is swapped, so "Playlist7S" becomes
                         // "Playlist7V" for the second menu.
-                        container3.Name = container3.Name.Substring(0, container3.Name.Length - 1) + "V";
-                        PlaylistAddMeStreamingMedia.SubItems.Add(container2);
-                        PlaylistaddmeplayList.SubItems.Add(container3);
+                        ViewingMenuItem.Name = ViewingMenuItem.Name.Substring(0, ViewingMenuItem.Name.Length - 1) + "V";
+                        PlaylistAddMeStreamingMedia.SubItems.Add(StreamingMenuItem);
+                        PlaylistaddmeplayList.SubItems.Add(ViewingMenuItem);
                     }
                 }
                 else
@@ -707,11 +703,11 @@ namespace MediaStreamer
             try
             {
                 string text, text2;
-                using (StreamReader sw = new StreamReader(FileLoc))
-                using (StreamReader sw2 = new StreamReader(FileLoc2))
+                using (StreamReader reader = new StreamReader(FileLoc))
+                using (StreamReader reader2 = new StreamReader(FileLoc2))
                 {
-                    text = Encoder.DecodeString(sw.ReadToEnd());
-                    text2 = Encoder.DecodeString(sw2.ReadToEnd());
+                    text = Encoder.DecodeString(reader.ReadToEnd());
+                    text2 = Encoder.DecodeString(reader2.ReadToEnd());
                 }
                 // Splitting on '\n' leaves an empty last entry when the text ends with a newline.
                 // With "\r\n" line ends, each entry keeps its '\r'.
@@ -785,8 +781,8 @@ namespace MediaStreamer
                 // anywhere abandons the whole save, which the user is told.
                 using (FileStream fileload = new FileStream(MSSDF + "PLL2.MSED", FileMode.Create, FileAccess.Write))
                 {                  
-                    BinaryFormatter DeserializingObj = new BinaryFormatter();
-                    DeserializingObj.Serialize(fileload, SaveVals);
+                    BinaryFormatter serializer = new BinaryFormatter();
+                    serializer.Serialize(fileload, SaveVals);
                     fileload.Close();
                 }
             }

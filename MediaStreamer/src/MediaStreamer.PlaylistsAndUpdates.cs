@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Linq;
 using DevComponents.DotNetBar;
 using Google.YouTube;
-using Google.GData.YouTube;
 using Google.GData.Client;
 using WatiN.Core;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -75,8 +74,7 @@ namespace MediaStreamer
                         #region Loading Playlist Data
                         foreach (MovieBlock.cs.MovieBlockcontainerPlaylist.Propertie mode in SLIST.MoviePlayListProperties)
                         {
-                            PlaylistItemContainer.cs.PlayListControl PlayListcontainer = (from n in PlaylistContainer.Controls.Find(mode.PlayListName, true)
-                                                                                          select n).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
+                            PlaylistItemContainer.cs.PlayListControl PlayListcontainer = PlaylistContainer.Controls.Find(mode.PlayListName, true).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
                             DevComponents.DotNetBar.TabItem tabItem = PlayListcontainer.PlayListItemTabsContainer.CreateTab(mode.Title + " " + mode.Episode);
 
                             if (mode.ContentType == ContentClass.Movie)
@@ -128,24 +126,23 @@ namespace MediaStreamer
             try
             {
                 DevComponents.DotNetBar.ButtonX btn = sender as DevComponents.DotNetBar.ButtonX;
-                PlaylistItemContainer.cs.PlayListControl to = (from n in Controls.Find(btn.Tag.ToString().Replace(" ", "_"), true)
-                                                               select n).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
-                DevComponents.DotNetBar.TabControlPanel tp = to.PlayListItemTabsContainer.SelectedPanel;
+                PlaylistItemContainer.cs.PlayListControl container = Controls.Find(btn.Tag.ToString().Replace(" ", "_"), true).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
+                DevComponents.DotNetBar.TabControlPanel panel = container.PlayListItemTabsContainer.SelectedPanel;
 
-                PlaylistItemContainer.cs.ContainerControls cc = tp.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().First();
+                PlaylistItemContainer.cs.ContainerControls item = panel.Controls.OfType<PlaylistItemContainer.cs.ContainerControls>().First();
                 // The clicked item becomes the one viewed, as hovering its Watch button makes it,
                 // so the stream takes its settings.
-                ViewingMedia.PropertieSettings = cc.MovieProperties;
+                ViewingMedia.PropertieSettings = item.MovieProperties;
 
                 string availabletogo = "";
 
                 // Set the Class Type For movies.
-                if (cc.MovieProperties.ContentType == ContentClass.Movie)
+                if (item.MovieProperties.ContentType == ContentClass.Movie)
                 {
 
                     StreamSearchingLocal.Visible = true;
                     ViewingType = ViewingMedia.PropertieSettings.ContentType;
-                    availabletogo = to.PlayListItemTabsContainer.SelectedTab.Tag.ToString();
+                    availabletogo = container.PlayListItemTabsContainer.SelectedTab.Tag.ToString();
 
 
                     StreamingMedia.PropertieSettings = ViewingMedia.PropertieSettings;
@@ -153,25 +150,25 @@ namespace MediaStreamer
 
                 }
                 // Set the Class Type for Tv Shows.
-                if (cc.MovieProperties.ContentType == ContentClass.TV_Show)
+                if (item.MovieProperties.ContentType == ContentClass.TV_Show)
                 {
 
                     StreamSearchingLocal.Visible = true;
                     ViewingType = ViewingMedia.PropertieSettings.ContentType;
-                    availabletogo = to.PlayListItemTabsContainer.SelectedTab.Tag.ToString();
+                    availabletogo = container.PlayListItemTabsContainer.SelectedTab.Tag.ToString();
 
 
                     StreamingMedia.PropertieSettings = ViewingMedia.PropertieSettings;
                     ThreadPool.QueueUserWorkItem(ManageMedia, "GETLINKS - " + availabletogo);
                 }
                 // Set the Class Type for Music.
-                if (cc.MovieProperties.ContentType == ContentClass.Music)
+                if (item.MovieProperties.ContentType == ContentClass.Music)
                 {
                     StreamSearchingLocal.Visible = true;
                     StreamSearchingLocal.progressBarX1.Value = 50;
 
-                    StreamingMedia.PropertieSettings = cc.MovieProperties;
-                    ViewingType = cc.MovieProperties.ContentType;
+                    StreamingMedia.PropertieSettings = item.MovieProperties;
+                    ViewingType = item.MovieProperties.ContentType;
                     WriteEnbedMedia(null, null);
                     mediaPlayer1.VideoMediaType(MediaPlayerControl.cs.MediaPlayer.TypeOfMedia.Enbed);
                     StreamSearchingLocal.Visible = false;
@@ -199,8 +196,7 @@ namespace MediaStreamer
                     if (PL.PlayListName == PlaylistName)
                     {
                         properties = PL;
-                        container = (from n in Controls.Find(properties.PlayListControlName, true)
-                                     select n).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
+                        container = Controls.Find(properties.PlayListControlName, true).FirstOrDefault() as PlaylistItemContainer.cs.PlayListControl;
 
                         break;
                     }
@@ -401,12 +397,10 @@ namespace MediaStreamer
                 }
                 if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED"))
                 {
-                    using (StreamReader readerza = new StreamReader((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED")))
+                    using (StreamReader reader = new StreamReader((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED")))
                     {
-                        string readfirstupdateno = Encoder.DecodeString(readerza.ReadToEnd());
+                        string readfirstupdateno = Encoder.DecodeString(reader.ReadToEnd());
                         datecode = int.Parse(readfirstupdateno);
-                        readerza.Close();
-                        readerza.Dispose();
                     }
                 }
                 #endregion
@@ -417,15 +411,14 @@ namespace MediaStreamer
                 }
                 if (request == "send")
                 {
-                    string HOLD = BackgroundWebBrower.Url.ToString();
-                    if (HOLD == "http://www.media-updates.example/update/updateMSSE.php")
+                    string AnswerUrl = BackgroundWebBrower.Url.ToString();
+                    if (AnswerUrl == "http://www.media-updates.example/update/updateMSSE.php")
                     {
                     }
                     else
                     {
-                        int stringlegnth = HOLD.Length;
-                        string Hold2 = HOLD.Replace("http://www.media-updates.example/updateMSSE.php?Result=", "");
-                        updatecode = int.Parse(Hold2);
+                        string AnswerVersion = AnswerUrl.Replace("http://www.media-updates.example/updateMSSE.php?Result=", "");
+                        updatecode = int.Parse(AnswerVersion);
 
                         // Compare version code from internet and local file if the same then there is nothing to update.
                         if (updatecode == datecode)
@@ -452,8 +445,6 @@ namespace MediaStreamer
                                 download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT5UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT5W.MSED"));
                                 download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT6UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT6H.MSED"));
                                 download.DownloadFile("http://www.media-updates.example/MediaStreamer/Update/APPADUPDATE/APPYT7UPDATE.MSED", (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MSEData\\" + "YT7.MSED"));
-
-                                download.Dispose();
                             }
 
                             StreamWriter writer = new StreamWriter((Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Media Streamer\\MS Updates\\" + "MSUD.MSED"));
@@ -527,15 +518,15 @@ namespace MediaStreamer
                 if (UserControls.SelectedTab.Text == "Search")
                 {
                     // Checks container to determine which container to implament enhance search for.
-                    if (SectionLabel.Text == "Movies")
+                    if (SectionLabel.Text == ContentClass.Movie)
                     {
                         ViewingType = ContentClass.Movie;
                     }
-                    if (SectionLabel.Text == "TV Shows")
+                    if (SectionLabel.Text == ContentClass.TV_Show)
                     {
                         ViewingType = ContentClass.TV_Show;
                     }
-                    if (SectionLabel.Text == "Music")
+                    if (SectionLabel.Text == ContentClass.Music)
                     {
                         ViewingType = ContentClass.Music;
                     }

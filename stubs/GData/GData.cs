@@ -50,20 +50,6 @@ namespace Google.GData.Client
     }
 }
 
-namespace Google.GData.YouTube
-{
-    /// <summary>Holds a query's settings; the program builds its request addresses itself.</summary>
-    public class YouTubeQuery
-    {
-        public enum SafeSearchValues { None, Moderate, Strict }
-
-        public YouTubeQuery(string baseUri) { }
-        public string Query { get; set; }
-        public SafeSearchValues SafeSearch { get; set; }
-        public int NumberToRetrieve { get; set; }
-    }
-}
-
 namespace Google.YouTube
 {
     public class YouTubeRequestSettings
@@ -89,20 +75,17 @@ namespace Google.YouTube
         }
     }
 
-    /// <summary>A video entry: its thumbnails (media:thumbnail) and watch page (alternate link).</summary>
+    /// <summary>A video entry: its thumbnails (media:thumbnail).</summary>
     public class Video : Entry
     {
         private static readonly XNamespace Media = "http://search.yahoo.com/mrss/";
 
         public ExtensionCollection<MediaThumbnail> Thumbnails { get; } = new ExtensionCollection<MediaThumbnail>();
-        public Uri WatchPage { get; set; }
 
         protected internal override void Load(XElement entry)
         {
             base.Load(entry);
             Thumbnails.AddRange(entry.Descendants(Media + "thumbnail").Select(t => new MediaThumbnail { Url = (string)t.Attribute("url") }));
-            string watch = entry.Elements(Atom + "link").Where(l => (string)l.Attribute("rel") == "alternate").Select(l => (string)l.Attribute("href")).FirstOrDefault();
-            WatchPage = watch == null ? null : new Uri(watch);
         }
     }
 }
