@@ -9,7 +9,6 @@ namespace BlockedProgressbar
 {
     public partial class ProgessbarProperties : UserControl
     {
-        #region Checked
         private int Val = 0;
         private int MaximumValue = 100;
         private string ConcatValue = "";
@@ -282,6 +281,5 @@ namespace BlockedProgressbar
                 }
             }
         }
-        #endregion
     }
 }

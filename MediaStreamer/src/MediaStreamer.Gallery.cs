@@ -155,10 +155,10 @@ namespace MediaStreamer
                 TitleItems=Collection.Count;
                 // LeftOver is TitleItems modulo BOTTHREADS. For example, 50 items on 4 threads
                 // gives 48 split evenly and 2 left over.
-                var YYY = TitleItems / BOTTHREADS;
-                YYY *= BOTTHREADS;
+                var EvenShare = TitleItems / BOTTHREADS;
+                EvenShare *= BOTTHREADS;
 
-                LeftOver = TitleItems - YYY;
+                LeftOver = TitleItems - EvenShare;
 
                 // Clearing ActiveSearching marks the gather as finished, even when the filter
                 // threw.
@@ -177,25 +177,19 @@ namespace MediaStreamer
                 {
                     var MaxResults = TitleItems;
                     int ThreadNumber = (int) Command;
-                    MaxResults = Collection.Count();
                     System.Drawing.Image Thumbnail = null;
-                    var GathCount = ((GatherCount * ThreadNumber) - GatherCount) + GatherCount;
-                    var MaxGathCount = (GatherCount * ThreadNumber) - GatherCount;
 
-                    var MaxGathCount2 = MaxGathCount + GathCount;
-
-                    MaxResults = TitleItems;
                     // GatherCount is a shared field that every worker writes with the same value
                     // while TitleItems stays fixed.
                     GatherCount = MaxResults / BOTTHREADS;
                     // Thread n covers the items [(n-1)*G, n*G). With 50 items and 4 threads, G is
                     // 12 and thread 3 takes 24..35; items 48..49 go to BotRemaingThread.
-                    MaxGathCount = (GatherCount * ThreadNumber) - GatherCount;
-                    MaxGathCount2 = MaxGathCount + GatherCount;
+                    int SliceStart = (GatherCount * ThreadNumber) - GatherCount;
+                    int SliceEnd = SliceStart + GatherCount;
 
-                    int i = MaxGathCount;
+                    int i = SliceStart;
 
-                    while (i < MaxResults & i < MaxGathCount2)
+                    while (i < MaxResults & i < SliceEnd)
                     {
                         if ((Collection != null) & Collection.Count > 0)
                         {
@@ -210,28 +204,25 @@ namespace MediaStreamer
                             }
                             String ImageURL = Collection[i].Image(WatiN.Core.Find.First()).Src;
 
-                            var NewElement = new MovieBlockcontainerPlaylist();
-
                             // A failed download leaves Thumbnail null, so the block is still
                             // placed, without a picture. The reset keeps the previous item's image
                             // from being reused.
                             try
                             {
-                                var LO = new WebClient();
-                                byte[] ImageBytes = LO.DownloadData(ImageURL);
+                                var ThumbnailClient = new WebClient();
+                                byte[] ImageBytes = ThumbnailClient.DownloadData(ImageURL);
 
-                                var MY = new System.IO.MemoryStream(ImageBytes);
+                                var ThumbnailStream = new System.IO.MemoryStream(ImageBytes);
                                 // A copy, since an image read from a stream needs that stream open.
-                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(MY));
-                                MY.Close();
-                                MY.Dispose();
+                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(ThumbnailStream));
+                                ThumbnailStream.Close();
                             }
                             catch (Exception)
                             {
                                 Thumbnail = null;
                             }
 
-                            string ReplaceLink = null;
+                            string ItemContentType = null;
                             // Search results keep the current ViewingType. Otherwise any URL
                             // containing "tv" anywhere counts as a TV show, and every other URL as
                             // a movie.
@@ -239,20 +230,20 @@ namespace MediaStreamer
                             {
                                 if (Activebrower.Url.Contains("tv"))
                                 {
-                                    ReplaceLink = ContentClass.TV_Show;
+                                    ItemContentType = ContentClass.TV_Show;
                                 }
                                 else
                                 {
-                                    ReplaceLink = ContentClass.Movie;
+                                    ItemContentType = ContentClass.Movie;
                                 }
                             }
                             else
                             {
-                                ReplaceLink= ViewingType;
+                                ItemContentType = ViewingType;
                             }
                             //ACTUAL PLACEMENT OF THE MOBILE ELEMENTS INTO THE PANEL
-                            NewElement = PlaceNewMovieElement(ImageURL, ItemInfoURL, null, null, Thumbnail, Title, null, null,
-                                                              null, ReplaceLink, ActiveTemplate.PageNumber);
+                            var NewElement = PlaceNewMovieElement(ImageURL, ItemInfoURL, null, null, Thumbnail, Title, null, null,
+                                                              null, ItemContentType, ActiveTemplate.PageNumber);
                             // A null result means the section or page changed, or placement
                             // failed, so this worker stops instead of adding stale results.
                             if (NewElement == null)
@@ -284,13 +275,12 @@ namespace MediaStreamer
                 if ((Collection != null) && LeftOver !=0)
                 {
                     var MaxResults = TitleItems;
-                    MaxResults = TitleItems;
                     System.Drawing.Image Thumbnail = null;
 
 
                     int i = MaxResults - LeftOver;
-                    int MaxGathCount2 = MaxResults;
-                    while (i < MaxResults & i < MaxGathCount2)
+                    int SliceEnd = MaxResults;
+                    while (i < MaxResults & i < SliceEnd)
                     {
                         if ((Collection != null) & Collection.Count > 0)
                         {
@@ -303,44 +293,41 @@ namespace MediaStreamer
                             }
                             String ImageURL = Collection[i].Image(WatiN.Core.Find.First()).Src;
 
-                            var NewElement = new MovieBlockcontainerPlaylist();
-
                             try
                             {
-                                var LO = new WebClient();
-                                byte[] ImageBytes = LO.DownloadData(ImageURL);
+                                var ThumbnailClient = new WebClient();
+                                byte[] ImageBytes = ThumbnailClient.DownloadData(ImageURL);
 
-                                var MY = new System.IO.MemoryStream(ImageBytes);
+                                var ThumbnailStream = new System.IO.MemoryStream(ImageBytes);
                                 // A copy, since an image read from a stream needs that stream open.
-                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(MY));
-                                MY.Close();
-                                MY.Dispose();
+                                Thumbnail = new Bitmap(System.Drawing.Image.FromStream(ThumbnailStream));
+                                ThumbnailStream.Close();
                             }
                             catch (Exception)
                             {
                                 Thumbnail = null;
                             }
 
-                            string ReplaceLink=null;
+                            string ItemContentType = null;
                             if (!Activebrower.Url.Contains("search"))
                             {
                                 if (Activebrower.Url.Contains("tv"))
                                 {
-                                    ReplaceLink = ContentClass.TV_Show;
+                                    ItemContentType = ContentClass.TV_Show;
                                 }
                                 else
                                 {
-                                    ReplaceLink = ContentClass.Movie;
+                                    ItemContentType = ContentClass.Movie;
                                 }
                             }
                             else
                             {
-                                ReplaceLink = ViewingType;
+                                ItemContentType = ViewingType;
                             }
                             //ACTUAL PLACEMENT OF THE MOBILE ELEMENTS INTO THE PANEL
-                            NewElement = PlaceNewMovieElement(ImageURL, ItemInfoURL, null, null, Thumbnail, Title, null,
+                            var NewElement = PlaceNewMovieElement(ImageURL, ItemInfoURL, null, null, Thumbnail, Title, null,
                                                               null,
-                                                              null, ReplaceLink, ActiveTemplate.PageNumber);
+                                                              null, ItemContentType, ActiveTemplate.PageNumber);
                             if (NewElement == null)
                             {
                                 break;
@@ -520,20 +507,19 @@ namespace MediaStreamer
                         }
                         else
                         {
-                            var Vth = new ExtensionCollection<Google.GData.Extensions.MediaRss.MediaThumbnail>();
                             MovieElement.Name = MovieelementName + MovieElementItemNumber;
-                            string Title2 = null;
+                            string VideoId = null;
                             // The video id is the text after "video:"; for example
                             // "...:video:abc123" gives "abc123". If "video:" is missing, IndexOf
                             // returns -1, Substring throws, and the catch returns null.
-                            var Startindex2 = YouTubeVideo.Id.IndexOf("video:", 0);
-                            var StrLen2 = YouTubeVideo.Id.Length - Startindex2;
-                            Title2 = YouTubeVideo.Id.Substring(Startindex2, StrLen2);
-                            Title2 = Title2.Replace("video:", "");
+                            var VideoIdStart = YouTubeVideo.Id.IndexOf("video:", 0);
+                            var VideoIdLength = YouTubeVideo.Id.Length - VideoIdStart;
+                            VideoId = YouTubeVideo.Id.Substring(VideoIdStart, VideoIdLength);
+                            VideoId = VideoId.Replace("video:", "");
 
-                            MovieElement.PropertieSettings.Info_Link = Title2;
+                            MovieElement.PropertieSettings.Info_Link = VideoId;
                             MovieElement.PropertieSettings.ImageUrl = ImageURL;
-                            MovieElement.PropertieSettings.Episode_Link = Title2;
+                            MovieElement.PropertieSettings.Episode_Link = VideoId;
                             MovieElement.PropertieSettings.ReleaseDateIndex = 0;
                             MovieElement.PropertieSettings.RunTimeIndex = 0;
                             MovieElement.PropertieSettings.Thumbnail = Thumbnail;

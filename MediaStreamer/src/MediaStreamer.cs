@@ -149,10 +149,8 @@ namespace MediaStreamer {
                             Items.Name = item.Link(Find.First()).Text.Replace(" ", "_");
                             Items.Text = item.Link(Find.First()).Text;
                             Items.Tag = item.Link(Find.First()).Url;
-                            if (InfoSplash != null) {
-                                if (InfoSplash != null && InfoSplash.Visible) {
-                                    InfoSplash.EPISODEITEMSAFECALL(Items);
-                                }
+                            if (InfoSplash != null && InfoSplash.Visible) {
+                                InfoSplash.EPISODEITEMSAFECALL(Items);
                             }
                         }
                     }
@@ -166,10 +164,8 @@ namespace MediaStreamer {
                             Items.Name = EpisodeName.Replace(" ", "_");
                             Items.Text = EpisodeName;
                             Items.Tag = EpisodeLink;
-                            if (InfoSplash != null) {
-                                if (InfoSplash != null && InfoSplash.Visible) {
-                                    InfoSplash.EPISODEITEMSAFECALL(Items);
-                                }
+                            if (InfoSplash != null && InfoSplash.Visible) {
+                                InfoSplash.EPISODEITEMSAFECALL(Items);
                             }
                         }
                     }
@@ -270,7 +266,7 @@ namespace MediaStreamer {
                 // resets, the user is told no stream exists, and the progress displays are
                 // cleared.
                 if (ActiveCollection.Count > Index) {
-                    LinkURL = ((Element)ActiveCollection[Index].Link(Find.Any)).GetAttributeValue("href");
+                    LinkURL = ActiveCollection[Index].Link(Find.Any).GetAttributeValue("href");
                     if (LinkURL.Contains("www.")) {
                         // Setting Url only starts the navigation. This method returns before the
                         // page has loaded.
@@ -309,16 +305,14 @@ namespace MediaStreamer {
 
                 }
                 if (ViewingMedia.PropertieSettings.ContentType == ContentClass.TV_Show) {
-                    if (ViewingMedia.PropertieSettings.ContentType == ContentClass.TV_Show) {
-                        // A TV show needs a selected episode. An empty or null Episode only shows
-                        // a message and starts no search.
-                        if (ViewingMedia.PropertieSettings.Episode == "" || ViewingMedia.PropertieSettings.Episode == null) {
-                            DialogBox.ShowDialogMessage("Please select a episode in order to watch this title", false);
-                        }
-                        else {
-                            InfoSplashStreamSearchingSafeCall(true);
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(ManageMedia), "GETLINKS - " + ViewingMedia.PropertieSettings.Episode_Link);
-                        }
+                    // A TV show needs a selected episode. An empty or null Episode only shows a
+                    // message and starts no search.
+                    if (ViewingMedia.PropertieSettings.Episode == "" || ViewingMedia.PropertieSettings.Episode == null) {
+                        DialogBox.ShowDialogMessage("Please select a episode in order to watch this title", false);
+                    }
+                    else {
+                        InfoSplashStreamSearchingSafeCall(true);
+                        ThreadPool.QueueUserWorkItem(new WaitCallback(ManageMedia), "GETLINKS - " + ViewingMedia.PropertieSettings.Episode_Link);
                     }
                 }
                 // Music skips the link search. The episode link becomes the stream's Info_Link and
@@ -585,7 +579,7 @@ namespace MediaStreamer {
         private static extern bool DeleteObject(IntPtr hObject);
 
         public Bitmap GetImageFromSnapShot(string FileLocation, int SnapshotRow, int SnapShotColumn, string BroswerName) {
-            Bitmap ImageCrope;
+            Bitmap CroppedImage;
             try {
                 int RowCount = SnapshotRow;
                 int ColumnCount = SnapShotColumn;
@@ -614,13 +608,13 @@ namespace MediaStreamer {
                 // The snapshot file, the bitmaps and the GDI handle are released once the crop
                 // is copied out.
                 using (System.Drawing.Image Snapshot = System.Drawing.Image.FromFile(FileLocation))
-                using (Bitmap SanpshotItem = new Bitmap(Snapshot))
-                using (Bitmap ImageScrappe1 = SanpshotItem.Clone(ImageSelection, Snapshot.PixelFormat)) {
-                    IntPtr Hbitmap = ImageScrappe1.GetHbitmap();
-                    using (System.Drawing.Image ImageScrappe2 = System.Drawing.Image.FromHbitmap(Hbitmap)) {
+                using (Bitmap SnapshotBitmap = new Bitmap(Snapshot))
+                using (Bitmap CellBitmap = SnapshotBitmap.Clone(ImageSelection, Snapshot.PixelFormat)) {
+                    IntPtr Hbitmap = CellBitmap.GetHbitmap();
+                    using (System.Drawing.Image CellImage = System.Drawing.Image.FromHbitmap(Hbitmap)) {
                         // Every cropped thumbnail is scaled to a fixed 119x135, whatever the
                         // template's cell size.
-                        ImageCrope = new Bitmap(ImageScrappe2, new Size(119, 135));
+                        CroppedImage = new Bitmap(CellImage, new Size(119, 135));
                     }
                     // Only Windows hands out a GDI handle here; Mono's libgdiplus has no DeleteObject.
                     if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
@@ -638,7 +632,7 @@ namespace MediaStreamer {
                     SnapShotColumnIndexActive = ColumnCount;
                     SnapShotRowIndexActive = RowCount;
                 }
-                return ImageCrope;
+                return CroppedImage;
             }
             catch {
 

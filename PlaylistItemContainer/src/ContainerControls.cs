@@ -39,8 +39,7 @@ namespace PlaylistItemContainer.cs
             // Runs before the style flags: the Transparent BackColor assigned inside it is
             // accepted only while SupportsTransparentBackColor is still on, which the flags below
             // switch off.
-            this.InitializeComponent();///     Initialization
-            /// Style settings       
+            this.InitializeComponent();
             this.SetStyle(ControlStyles.DoubleBuffer, true);
             // DoubleBuffer takes effect only together with UserPaint and AllPaintingInWmPaint;
             // dropping either brings back flicker.
