@@ -227,13 +227,13 @@ namespace BlockedProgressbar
                 ConvertVal = (int)(DecValue * Exp);
                 // Whole and fractional parts are scaled separately: a value of 40 gives 3*40 +
                 // (int)(0.57*40) = 120 + 22 = 142 pixels.
-                Size = (int)(RoundI * Exp) + ConvertVal;
+                Size = (RoundI * Exp) + ConvertVal;
             }
             else
             {
                 // Get Size of beble
                 ConvertVal = (int)(DecValue * Value);
-                Size = (int)(RoundI * Value) + ConvertVal;
+                Size = (RoundI * Value) + ConvertVal;
             }
             return Size;
         }
